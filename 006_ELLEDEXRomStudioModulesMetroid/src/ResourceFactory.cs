@@ -1,0 +1,35 @@
+using ELLEDEX.RomStudio.Common;
+
+
+namespace ELLEDEX.RomStudio.Modules.Metroid
+{
+    public static class ResourceFactory
+    {
+        private static System.Collections.Generic.Dictionary<string,IResourceModel> Loaded = new System.Collections.Generic.Dictionary<string, IResourceModel>();
+
+
+        public static T GetResource<T>(string name) where T : IResourceModel, new()
+        {
+            if (Loaded.ContainsKey(name))
+            {
+                // The cache is keyed by name alone, so requesting the same name with a different T
+                // throws InvalidCastException here.
+                return (T)Loaded[name];
+            }
+
+            var xml = ResourceClient.ReadAsXml(string.Format("ELLEDEX.RomStudio.Modules.Metroid.Resources.{0}.xml", name));
+
+            // When no resource is found, nothing is cached and default(T) is returned, so every
+            // later call retries the read.
+            if (xml != null)
+            {
+                var paletteMap = new T();
+                paletteMap.Hydrate(xml);
+                Loaded[name] = paletteMap;
+                return paletteMap;
+            }
+
+            return default(T);
+        }
+    }
+}

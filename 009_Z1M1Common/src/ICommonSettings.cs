@@ -1,0 +1,23 @@
+using MGX.Common.Randomization;
+using MGX.Common.Verification;
+using FenvoNix.RomEditing;
+using MGX.Common;
+using ELLEDEX.RomStudio.Common.Randomization;
+
+namespace Z1M1.Common
+{
+    /// <summary>
+    /// Randomizer settings shared across both games; the int members are mode selections with no
+    /// range enforced here.
+    /// </summary>
+    public interface ICommonSettings
+    {
+        int RoutingMode { get; set; }
+        int ItemAvailability { get; set; }
+        bool RandomizeEnemies { get; set; }
+        bool RandomizeEnemyHP { get; set; }
+        bool RandomizeEnemyDmg { get; set; }
+        int CombatDifficulty { get; set; }
+        int HintMode { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using MGX.Common.Randomization;
+using MGX.Common.Randomization.Types;
+using MGX.Common.Verification;
+using FenvoNix.RomEditing;
+using MGX.Common;
+using ELLEDEX.RomStudio.Common.Randomization;
+
+namespace Z1M1.Common
+{
+    /// <summary>
+    /// Each game module supplies its goals, item slots and main items, and extra items on request.
+    /// </summary>
+    public interface IGameModule
+    {
+        List<StaticReq> GetGoals();
+        List<GameSlot> GetSlots();
+        List<GameItem> GetMainItems();
+        List<GameItem> GetExtraItems(int needed);
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using MGX.Common.Randomization;
+using MGX.Common.Verification;
+using FenvoNix.RomEditing;
+using MGX.Common;
+using ELLEDEX.RomStudio.Common.Randomization;
+
+namespace Z1M1.Common
+{
+    public interface IRandoHost
+    {
+        /// <summary>
+        /// Returns a sequence, so callers should not assume indexing or a count.
+        /// </summary>
+        IEnumerable<GameItem> GetGameItems();
+    }
+}
