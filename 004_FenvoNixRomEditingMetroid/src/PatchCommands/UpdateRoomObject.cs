@@ -1,4 +1,3 @@
-using FenvoNix.RomEditing.Commands;
 using FenvoNix.RomEditing.Metroid.Models;
 using System;
 using System.Globalization;
