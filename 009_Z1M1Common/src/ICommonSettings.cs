@@ -1,5 +1,4 @@
 using MGX.Common.Randomization;
-using MGX.Common.Verification;
 using FenvoNix.RomEditing;
 using MGX.Common;
 using ELLEDEX.RomStudio.Common.Randomization;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using MGX.Common.Randomization;
 using MGX.Common.Randomization.Types;
-using MGX.Common.Verification;
 using FenvoNix.RomEditing;
 using MGX.Common;
 using ELLEDEX.RomStudio.Common.Randomization;

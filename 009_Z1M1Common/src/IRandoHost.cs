@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using MGX.Common.Randomization;
-using MGX.Common.Verification;
 using FenvoNix.RomEditing;
 using MGX.Common;
 using ELLEDEX.RomStudio.Common.Randomization;

@@ -1,0 +1,6 @@
+namespace MGX.Common
+{
+    public interface ICustomizationData
+    {
+    }
+}
