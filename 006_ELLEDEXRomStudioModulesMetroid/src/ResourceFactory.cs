@@ -31,5 +31,27 @@ namespace ELLEDEX.RomStudio.Modules.Metroid
 
             return default(T);
         }
+
+        /// <summary>
+        /// One model per child element of the resource's root, in document order; lists are not
+        /// cached, and a missing resource gives an empty list.
+        /// </summary>
+        public static System.Collections.Generic.List<T> GetListResource<T>(string name) where T : IResourceModel, new()
+        {
+            var list = new System.Collections.Generic.List<T>();
+            var xml = ResourceClient.ReadAsXml(string.Format("ELLEDEX.RomStudio.Modules.Metroid.Resources.{0}.xml", name));
+
+            if (xml != null)
+            {
+                foreach (var element in xml.Elements())
+                {
+                    var model = new T();
+                    model.Hydrate(element);
+                    list.Add(model);
+                }
+            }
+
+            return list;
+        }
     }
 }

@@ -25,8 +25,8 @@ namespace LOZMX.Stubs
         /// <summary>
         /// 0x20010 bytes. Each area (base 0x4010 + 0x4000 * area) has its data at base + 0x2400
         /// (CPU 0xA400): three item rows, 15 palettes of 32 bytes, 64 macros, one room per room
-        /// pointer and one structure per structure pointer. Tile-set records 0 and 1 point at
-        /// 16 and 32 tiles at 0x18010 and 0x18410.
+        /// pointer and one structure per structure pointer. Tile-set records 0, 1, 2, 3 and 27
+        /// point at 256, 64, 64, 32 and 256 tiles in bank 6 (0x18010 on).
         /// </summary>
         public static byte[] MakeMetroid()
         {
@@ -99,10 +99,15 @@ namespace LOZMX.Stubs
                 }
             }
 
-            // Tile-set records (bank, address, 2 unused, byte count): bank 6 holds the tiles.
-            new byte[] { 6, 0x00, 0x80, 0, 0, 0x00, 0x01, 6, 0x00, 0x84, 0, 0, 0x00, 0x02 }.CopyTo(bytes, 0x1C6F0);
-            Fill(bytes, 0x18010, 16 * 16);
-            Fill(bytes, 0x18410, 32 * 16);
+            // Tile-set records (bank, address, 2 unused, byte count): bank 6 holds the tiles, as
+            // many as the asset library's tile maps name.
+            int[,] sets = { { 0, 0x8000, 256 }, { 1, 0x9000, 64 }, { 2, 0x9400, 64 }, { 3, 0x9800, 32 }, { 27, 0xA000, 256 } };
+            for (var s = 0; s < 5; s++)
+            {
+                var count = 16 * sets[s, 2];
+                new byte[] { 6, (byte)sets[s, 1], (byte)(sets[s, 1] >> 8), 0, 0, (byte)count, (byte)(count >> 8) }.CopyTo(bytes, 0x1C6F0 + 7 * sets[s, 0]);
+                Fill(bytes, 0x18010 + sets[s, 1] - 0x8000, count);
+            }
             return bytes;
         }
 

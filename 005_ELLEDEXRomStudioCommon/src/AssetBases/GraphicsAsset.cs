@@ -18,6 +18,7 @@ namespace ELLEDEX.RomStudio.Common.AssetBases
     {
         protected int _tileCount;
         protected TileData[] _tileDataArray;
+        protected TileMap _tileMap;
 
         /// <summary>
         /// Every slot starts with an empty tile, so swaps and saves never meet a null entry before
@@ -32,6 +33,15 @@ namespace ELLEDEX.RomStudio.Common.AssetBases
                 _tileDataArray[i] = new TileData();
             }
 
+        }
+
+        /// <summary>
+        /// One slot for each tile number up to the highest in the map.
+        /// </summary>
+        protected GraphicsAsset(TileMap tileMap)
+            : this(tileMap.TileMappings.Select(m => m.Num).DefaultIfEmpty(-1).Max() + 1)
+        {
+            _tileMap = tileMap;
         }
 
         public void SwapColors(byte c0, byte c1)
@@ -58,6 +68,11 @@ namespace ELLEDEX.RomStudio.Common.AssetBases
             // The count follows the imported array, which may differ from the size given to the
             // constructor.
             _tileCount = tiles.Length;
+        }
+
+        protected void DoReadTiles(TileMap tileMap, IRomEditor editor)
+        {
+            ReadTiles(tileMap, editor);
         }
 
         protected void WriteTiles(TileMap tileMap, IRomEditor editor)

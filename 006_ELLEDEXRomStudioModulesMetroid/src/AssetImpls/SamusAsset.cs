@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Linq;
 using FenvoNix.RomEditing.Metroid;
 using ELLEDEX.RomStudio.Common;
@@ -29,6 +31,26 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.AssetImpls
 
 
         public bool Suitless { get; set; }
+
+
+        /// <summary>
+        /// The slot entries of each frame of the "Samus.AnimFrames" resource, in its order.
+        /// </summary>
+        public List<List<AnimFrameEntry>> AnimFrames { get; } =
+            ResourceFactory.GetListResource<AnimFrame>("Samus.AnimFrames").Select(f => f.Slots).ToList();
+
+
+        /// <summary>
+        /// The asset's tile that the current tile map places at the frame's tile number, or null
+        /// when the map places none there.
+        /// </summary>
+        public TileData GetTileForFrameSlotTile(byte tile)
+        {
+            var tiles = ResourceFactory.GetResource<TileMap>(
+                this.Suitless ? "Samus.TileMap.Suitless" : "Samus.TileMap.Suited");
+            var mapping = tiles.TileMappings.FirstOrDefault(m => m.Index == tile);
+            return mapping == null ? null : _tileDataArray[mapping.Num];
+        }
 
 
         public void ReadTiles(MetroidEditor editor)

@@ -1,7 +1,6 @@
 using MGX.Common;
 using ELLEDEX.RomStudio.Common;
 using ELLEDEX.RomStudio.Common.AssetBases;
-using ELLEDEX.RomStudio.Common.CustomizationEngine;
 using ELLEDEX.RomStudio.Common.Models;
 using ELLEDEX.RomStudio.Modules.Zelda.AssetImpls;
 using Z1M1.Common.Clients;

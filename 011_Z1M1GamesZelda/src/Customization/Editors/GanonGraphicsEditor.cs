@@ -10,7 +10,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using MGX.Common;
-using ELLEDEX.RomStudio.Common.CustomizationEngine;
 using ELLEDEX.RomStudio.Common.AssetBases;
 
 namespace Z1M1.Games.Zelda.Customization.Editors

@@ -2,7 +2,6 @@ using FenvoNix.RomEditing.Zelda;
 using MGX.Common;
 using ELLEDEX.RomStudio.Common;
 using ELLEDEX.RomStudio.Common.Models;
-using ELLEDEX.RomStudio.Common.Utility;
 using ELLEDEX.RomStudio.Modules.Zelda.AssetImpls;
 using System;
 using System.Collections.Generic;

@@ -48,6 +48,9 @@ namespace FenvoNix.RomEditing.Zelda
         private readonly EnemyData _enemyData = new EnemyData();
         private readonly MiscData _miscData = new MiscData();
         private readonly byte[][] _miscPalettes = new byte[4][];
+        private readonly int[][] _ganonPalettes = new int[2][];
+        private readonly byte[,][] _dungeonDoorTileMappings = new byte[4, 3][];
+        private readonly byte[] _overworldTileCodes = new byte[0x40];
 
         /// <summary>
         /// Keyed by file offset, so adding a second patch at the same offset replaces the first
@@ -250,6 +253,31 @@ namespace FenvoNix.RomEditing.Zelda
                 }
             }
 
+            // Ganon's two palettes, three colours each, follow the misc palettes with the same
+            // 8-byte stride.
+            for (var i = 0; i < 2; i++)
+            {
+                _ganonPalettes[i] = new int[3];
+                for (var j = 0; j < 3; j++)
+                {
+                    _ganonPalettes[i][j] = bytes[107185 + 8 * i + j];
+                }
+            }
+
+            // Door tile mappings: 4 directions by 3 door kinds, each a 3 x 3 block of tile codes,
+            // stored after the dungeon passages.
+            for (var d = 0; d < 4; d++)
+            {
+                for (var k = 0; k < 3; k++)
+                {
+                    _dungeonDoorTileMappings[d, k] = new byte[9];
+                    Buffer.BlockCopy(bytes, 91108 + 27 * d + 9 * k, _dungeonDoorTileMappings[d, k], 0, 9);
+                }
+            }
+
+            // Overworld tile codes sit between the column pool and the dungeon screens.
+            Buffer.BlockCopy(bytes, 90028, _overworldTileCodes, 0, 0x40);
+
             _tileSets[0] = new TileSet(19908, 272);
             _tileSets[0].Load(bytes);
 
@@ -343,6 +371,21 @@ namespace FenvoNix.RomEditing.Zelda
         public byte[][] GetMiscPalettes()
         {
             return _miscPalettes;
+        }
+
+        public int[][] GetGanonPalettes()
+        {
+            return _ganonPalettes;
+        }
+
+        public byte[,][] GetDungeonDoorTileMappings()
+        {
+            return _dungeonDoorTileMappings;
+        }
+
+        public byte[] GetOverworldTileCodes()
+        {
+            return _overworldTileCodes;
         }
 
         /// <summary>
@@ -511,6 +554,24 @@ namespace FenvoNix.RomEditing.Zelda
                     bytes[107153 + 8 * i + j] = _miscPalettes[i][j];
                 }
             }
+
+            for (var i = 0; i < 2; i++)
+            {
+                for (var j = 0; j < 3; j++)
+                {
+                    bytes[107185 + 8 * i + j] = (byte)_ganonPalettes[i][j];
+                }
+            }
+
+            for (var d = 0; d < 4; d++)
+            {
+                for (var k = 0; k < 3; k++)
+                {
+                    Buffer.BlockCopy(_dungeonDoorTileMappings[d, k], 0, bytes, 91108 + 27 * d + 9 * k, 9);
+                }
+            }
+
+            Buffer.BlockCopy(_overworldTileCodes, 0, bytes, 90028, 0x40);
 
             var tileSets = GetTileSets();
             tileSets[0].Save(bytes);

@@ -1,0 +1,16 @@
+using System.Drawing;
+
+namespace ELLEDEX.RomStudio.Common.Models
+{
+    /// <summary>
+    /// The picture of an asset shown before it is chosen, laid out like an import definition
+    /// (a tile may appear several times, mirrored).
+    /// </summary>
+    public class PreviewDef : ImportDef
+    {
+        public Bitmap CreatePreview(TileData[] tiles, Color[] palette, bool transparent)
+        {
+            return CreateBitmap(tiles, palette, transparent);
+        }
+    }
+}
