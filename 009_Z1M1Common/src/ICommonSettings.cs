@@ -1,7 +1,6 @@
 using MGX.Common.Randomization;
 using FenvoNix.RomEditing;
 using MGX.Common;
-using ELLEDEX.RomStudio.Common.Randomization;
 
 namespace Z1M1.Common
 {

@@ -3,7 +3,6 @@ using MGX.Common.Randomization;
 using MGX.Common.Randomization.Types;
 using FenvoNix.RomEditing;
 using MGX.Common;
-using ELLEDEX.RomStudio.Common.Randomization;
 
 namespace Z1M1.Common
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using MGX.Common.Randomization;
 using FenvoNix.RomEditing;
 using MGX.Common;
-using ELLEDEX.RomStudio.Common.Randomization;
 
 namespace Z1M1.Common
 {

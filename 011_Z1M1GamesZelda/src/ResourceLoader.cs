@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using Z1M1.Games.Zelda.Types;
 using Z1M1.Common.ResourceModels;
+using Z1M1.Common.Models;
 using System.Collections.Generic;
 
 namespace Z1M1.Games.Zelda

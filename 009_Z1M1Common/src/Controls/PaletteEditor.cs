@@ -50,6 +50,12 @@ namespace Z1M1.Common.Controls
             set { checkRandom.Checked = value; }
         }
 
+        public bool AllowRandom
+        {
+            get { return checkRandom.Visible; }
+            set { checkRandom.Visible = value; }
+        }
+
         /// <summary>
         /// All three buttons always follow the checkbox, whether it is toggled by the user or
         /// through Random.
