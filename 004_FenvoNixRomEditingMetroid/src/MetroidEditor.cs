@@ -104,6 +104,29 @@ namespace FenvoNix.RomEditing.Metroid
             return _tileSets;
         }
 
+        /// <summary>
+        /// Font codes of the text characters: digits are 0x00-0x09 and letters 0x0A-0x23, then a
+        /// few marks; a space is 0xFF.
+        /// </summary>
+        public static readonly Dictionary<char, byte> CharToByte = MakeCharToByte();
+
+        static Dictionary<char, byte> MakeCharToByte()
+        {
+            var result = new Dictionary<char, byte>();
+            var chars = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ";
+            for (int i = 0; i < chars.Length; i++)
+            {
+                result[chars[i]] = (byte)i;
+            }
+            result['?'] = 0x3E;
+            result['-'] = 0x3F;
+            result['.'] = 0x40;
+            result[','] = 0x41;
+            result['!'] = 0x42;
+            result[' '] = 0xFF;
+            return result;
+        }
+
         public byte MetroidHP { get; set; }
         public byte BlockRespawnTime { get; set; }
         public byte EscapeTimer { get; set; }

@@ -5,6 +5,10 @@ namespace Z1M1.Games.Metroid {
 	public class Settings {
 
 		public int StartItem { get; set; }
+		/// <summary>
+		/// The start item is given as the free item: an index into Z1M1.StaticData.FreeMetroidItems.
+		/// </summary>
+		public int FreeItem => StartItem;
 		public int HeadStart { get; set; }
 		public int CapTanksAt { get; set; }
 		public int MinContinueEnergy { get; set; }

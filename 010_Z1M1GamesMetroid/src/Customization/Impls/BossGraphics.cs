@@ -1,0 +1,19 @@
+using ELLEDEX.RomStudio.Modules.Metroid.AssetImpls;
+using FenvoNix.RomEditing.Metroid;
+using MGX.Common;
+
+namespace Z1M1.Games.Metroid.Customization.Impls
+{
+    /// <summary>
+    /// A chosen .asset file ("?" for a random one) replacing the boss sprites.
+    /// </summary>
+    public class BossGraphics : IUserCustomization
+    {
+        public string CustomSpriteSet { get; set; }
+
+        public void Apply(MetroidEditor editor, RNG rng)
+        {
+            AssetChoice.Write(CustomSpriteSet, typeof(BossesAsset), editor, rng);
+        }
+    }
+}
