@@ -86,8 +86,8 @@ namespace Z1M1.Games.Zelda
 					if (row[x] != level) { continue; }
 					if (!(rooms[y, x] is DungeonRoom room)) { continue; }
 					if (ExcludedScreens.Contains(room.ScreenNum)) { continue; }
-					if (info.EntranceLoc == 16 * y + x && !_enemiesInLobby) { continue; }
-					if (info.BossLoc == 16 * y + x) { continue; }
+					if (info.EntranceRoom == 16 * y + x && !_enemiesInLobby) { continue; }
+					if (info.BossRoom == 16 * y + x) { continue; }
 
 					if (room.EnemyMode == 0 && ExcludedSingles.Contains(room.EnemyCode)) { continue; }
 					if (room.EnemyMode == 1 && ExcludedCombos.Contains(room.EnemyCode)) { continue; }

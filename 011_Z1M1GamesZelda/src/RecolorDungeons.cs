@@ -3,7 +3,6 @@ using MGX.Common;
 using FenvoNix.RomEditing.Zelda;
 using System.Drawing.Imaging;
 using ELLEDEX.RomStudio.Common;
-using FenvoNix.RomEditing.Common;
 using FenvoNix.RomEditing.Zelda.Models;
 
 namespace Z1M1.Games.Zelda

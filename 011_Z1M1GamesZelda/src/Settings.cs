@@ -10,6 +10,11 @@ namespace Z1M1.Games.Zelda
     public class Settings
     {
         public int StartItem { get; set; }
+        /// <summary>
+        /// Index into the engine's free-item table (Z1M1.StaticData.FreeZeldaItems); no setting
+        /// key fills it, so it stays 0 and no free item is placed.
+        /// </summary>
+        public int FreeItem { get; set; }
         public int HeadStart { get; set; }
         public int CapContainersAt { get; set; }
         public int MinContinueHearts { get; set; }

@@ -4,10 +4,10 @@ using MGX.Common;
 namespace Z1M1.Games.Zelda.Customization
 {
     /// <summary>
-    /// Customization data that writes itself through a ZeldaEditor; asmConfig is optional.
+    /// Customization data that writes itself through a ZeldaEditor; rng serves a random choice.
     /// </summary>
     internal interface IUserCustomization : ICustomizationData
     {
-        void Apply(ZeldaEditor editor, AsmConfig asmConfig = null);
+        void Apply(ZeldaEditor editor, RNG rng);
     }
 }

@@ -1,0 +1,19 @@
+using ELLEDEX.RomStudio.Modules.Zelda.AssetImpls;
+using FenvoNix.RomEditing.Zelda;
+using MGX.Common;
+
+namespace Z1M1.Games.Zelda.Customization.Impls
+{
+    /// <summary>
+    /// A chosen .asset file ("?" for a random one) replacing the enemy sprites.
+    /// </summary>
+    public class EnemyGraphics : IUserCustomization
+    {
+        public string CustomSpriteSet { get; set; }
+
+        public void Apply(ZeldaEditor editor, RNG rng)
+        {
+            AssetChoice.Load(CustomSpriteSet, typeof(EnemiesAsset), rng)?.WriteData(editor);
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using ELLEDEX.RomStudio.Modules.Zelda.AssetImpls;
+using FenvoNix.RomEditing.Zelda;
+using MGX.Common;
+
+namespace Z1M1.Games.Zelda.Customization.Impls
+{
+    /// <summary>
+    /// A chosen .asset file ("?" for a random one) replacing the item sprites.
+    /// </summary>
+    public class ItemGraphics : IUserCustomization
+    {
+        public string CustomSpriteSet { get; set; }
+
+        public void Apply(ZeldaEditor editor, RNG rng)
+        {
+            (AssetChoice.Load(CustomSpriteSet, typeof(ItemsAsset), rng) as ItemsAsset)?.WriteTiles(editor);
+        }
+    }
+}
