@@ -112,7 +112,7 @@ namespace LOZMX.Tests
                 Assert.Equal(greys.Select(g => g.ToArgb()), palette.Select(p => p.ToArgb()));
 
                 // A palette holding every colour of the image keeps its own numbering.
-                var reversed = greys.Reverse().ToArray();
+                var reversed = Enumerable.Reverse(greys).ToArray();
                 using (var bitmap = new Bitmap(file))
                 {
                     imported = TileDataClient.ImportTiles(def, bitmap, ref reversed);

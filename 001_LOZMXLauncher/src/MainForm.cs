@@ -18,6 +18,8 @@ using MGX.Common.UI;
 using LOZMX.Launcher.Dialogs;
 using LOZMX.Launcher.Models;
 using Z1M1.Models;
+using Z1M1.Common.Clients;
+using Z1M1.Common.Models;
 using Ionic.Zip;
 
 
@@ -104,6 +106,7 @@ namespace LOZMX.Launcher
             // Setup Asset Paths
             AssetClient.AssetsFolder = Path.Combine(Shared.CommonAppDataPath, "Assets");
             FlagsetClient.FlagsetsFolder = Path.Combine(Shared.CommonAppDataPath, "Flagsets");
+            Directory.CreateDirectory(FlagsetClient.FlagsetsFolder);
 
             // Update in background
             this.updateWorker.RunWorkerAsync();
@@ -359,7 +362,7 @@ namespace LOZMX.Launcher
                 }
 
                 // Save the flagset
-                string filename = string.Format("CUSTOM.{0}.flagset", Guid.NewGuid().ToString("N"));
+                string filename = Path.Combine(FlagsetClient.FlagsetsFolder, string.Format("CUSTOM.{0}.flagset", Guid.NewGuid().ToString("N")));
 
                 try
                 {

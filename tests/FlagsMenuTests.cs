@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using LOZMX.Common;
+using LOZMX.Launcher;
+using LOZMX.Launcher.Models;
+using MGX.Common;
+using Xunit;
+using Z1M1.Common.Clients;
+
+namespace LOZMX.Tests
+{
+    // The Flags menu through MainForm's private handlers (reached by reflection); a timer does each
+    // step on the next dialog that opens over the main window
+    public class FlagsMenuTests : IDisposable
+    {
+        const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        readonly Form _main = (Form)Activator.CreateInstance(Type.GetType("LOZMX.Launcher.MainForm, LOZMX.Launcher"));
+        readonly string _folder = Path.Combine(Path.GetTempPath(), "lozmx-flagsets-" + Guid.NewGuid().ToString("N"));
+
+        public FlagsMenuTests()
+        {
+            // Start-up (this_Load) reads the saved launcher config; the test hands MainForm its own
+            _main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), _main, "this_Load");
+            _main.GetType().GetField("_launcherConfig", Members).SetValue(_main, new LauncherConfig { Mode = "zelda|metroid" });
+            _main.GetType().GetField("_randoEngine", Members).SetValue(_main, new Z1M1.RandoEngineImpl());
+            _main.GetType().GetMethod("ApplyRelease", Members).Invoke(_main, null);
+        }
+
+        public void Dispose()
+        {
+            _main.Dispose();
+            if (Directory.Exists(_folder)) Directory.Delete(_folder, true);
+        }
+
+        // The flag bits the editors hold
+        string Flags()
+        {
+            _main.GetType().GetMethod("CommitEditors", Members).Invoke(_main, null);
+            return ((Dictionary<string, IRandoSetting>)_main.GetType().GetField("_settingsDic", Members).GetValue(_main)).GetFlags().Serialize();
+        }
+
+        void Menu(string handler, params Action<Form>[] steps)
+        {
+            var queue = new Queue<Action<Form>>(steps);
+            Form last = null;
+            int idle = 0;
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                    if (top != null && top != last && queue.Count > 0)
+                    {
+                        last = top;
+                        idle = 0;
+                        // Run after the tick, since Mono fires no timer inside a tick's own dialog
+                        top.BeginInvoke(queue.Dequeue(), top);
+                    }
+                    // A dialog left open fails the test rather than hanging it
+                    else if (top != null && ++idle > 60) top.Close();
+                };
+                timer.Start();
+                _main.GetType().GetMethod(handler, Members).Invoke(_main, new object[] { null, EventArgs.Empty });
+            }
+            Assert.Empty(queue);
+        }
+
+        static T Find<T>(Form dlg, string name) where T : Control => (T)dlg.Controls.Find(name, true).Single();
+
+        static Action<Form> Paste(string text) => d =>
+        {
+            Find<TextBox>(d, "textFlags").Text = text;
+            Find<Button>(d, "buttonApply").PerformClick();
+        };
+
+        [Fact]
+        public void ViewApply_ShowsTheFlagStringAndAppliesAPastedOne()
+        {
+            Menu("menuSettingsDefault_Click");
+            var defaults = Flags();
+            string shown = null;
+            Menu("menuSettingsQuickFlags_Click", d => { shown = Find<TextBox>(d, "textFlags").Text; d.Close(); });
+            Assert.Equal("ZM-" + defaults, shown);
+
+            Menu("menuSettingsRandomize_Click");
+            Assert.NotEqual(defaults, Flags());
+            Menu("menuSettingsQuickFlags_Click", Paste(shown));
+            Assert.Equal(defaults, Flags());
+        }
+
+        [Fact]
+        public void BlindFlagset_GeneratedThenAppliedHiddenThenUnapplied()
+        {
+            Menu("menuSettingsRandomize_Click");
+            var blindValues = Flags();
+            string blind = null;
+            Menu("menuFlagsGenerateBlind_Click", d => { blind = Find<TextBox>(d, "textFlags").Text; d.Close(); });
+            Assert.Equal("ZM!-" + blindValues, blind);
+
+            Menu("menuSettingsDefault_Click");
+            var prior = Flags();
+            Assert.NotEqual(prior, blindValues);
+
+            // Plain View/Apply refuses a blind string, whose values it would show
+            Menu("menuSettingsQuickFlags_Click", Paste(blind), message => message.Close());
+            Assert.Equal(prior, Flags());
+
+            Menu("menuFlagsApplyBlind_Click", Paste(blind));
+            Assert.Equal(blindValues, Flags());
+            var shown = ((List<ItemEditor>)_main.GetType().GetField("_itemEditors", Members).GetValue(_main)).Where(e => e.IsFlag && e.Visible).ToList();
+            Assert.NotEmpty(shown);
+            Assert.All(shown, e => Assert.DoesNotContain(e.Controls.Cast<Control>(), c => !(c is Label) && c.Visible));
+
+            Menu("menuFlagsRevert_Click");
+            Assert.Equal(prior, Flags());
+            Assert.All(shown, e => Assert.Contains(e.Controls.Cast<Control>(), c => !(c is Label) && c.Visible));
+        }
+
+        [Fact]
+        public void SavedFlagset_IsListedByTheLibraryAndApplied()
+        {
+            FlagsetClient.FlagsetsFolder = Directory.CreateDirectory(_folder).FullName;
+            Menu("menuSettingsRandomize_Click");
+            var saved = Flags();
+
+            // An empty name is refused with a message, then the named flagset is saved
+            Menu("menuFlagsSave_Click",
+                d => Find<Button>(d, "buttonSave").PerformClick(),
+                message => message.Close(),
+                d =>
+                {
+                    Find<TextBox>(d, "textName").Text = "Race";
+                    Find<TextBox>(d, "textDesc").Text = "Fast";
+                    Find<Button>(d, "buttonSave").PerformClick();
+                },
+                message => message.Close());
+
+            Menu("menuSettingsDefault_Click");
+            Assert.NotEqual(saved, Flags());
+            string desc = null;
+            Menu("menuFlagsManage_Click", d =>
+            {
+                var list = Find<ListBox>(d, "listFlagsets");
+                list.SelectedIndex = list.FindStringExact("Race");
+                desc = Find<TextBox>(d, "textDesc").Text;
+                Find<Button>(d, "buttonApply").PerformClick();
+            });
+            Assert.Equal("Fast", desc);
+            Assert.Equal(saved, Flags());
+        }
+    }
+}

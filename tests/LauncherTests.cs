@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using LOZMX.Common;
+using LOZMX.Common.Settings;
+using LOZMX.Launcher;
+using LOZMX.Stubs;
+using MGX.Common;
+using MGX.Common.UI;
+using Newtonsoft.Json.Linq;
+using Xunit;
+using Z1M1;
+using Z1M1.Models;
+
+namespace LOZMX.Tests
+{
+    public class LauncherTests : IDisposable
+    {
+        readonly string _dir = Path.Combine(Path.GetTempPath(), "lozmx-launcher-" + Guid.NewGuid().ToString("N"));
+
+        public LauncherTests()
+        {
+            Directory.CreateDirectory(_dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_dir, true);
+        }
+
+        // The settings of the mode's tabs, made from Tabs.xml as MainForm.BuildItemEditor makes them
+        static Dictionary<string, IRandoSetting> BuildSettings(string mode)
+        {
+            var engine = new RandoEngineImpl();
+            engine.SetMode(mode);
+            return engine.GetTabs().SelectMany(t => t.Sections).SelectMany(s => s.Items)
+                .ToDictionary(i => i.Key, i => SettingFactory.CreateSetting(i));
+        }
+
+        [Theory]
+        [InlineData("zelda|metroid", 2)]
+        [InlineData("zelda", 1)]
+        [InlineData("metroid", 1)]
+        public void StartNewGame_GeneratesPatchesWritesSpoilersAndScriptConfig(string mode, int images)
+        {
+            var zelda = Path.Combine(_dir, "zelda.nes");
+            var metroid = Path.Combine(_dir, "metroid.nes");
+            File.WriteAllBytes(zelda, SyntheticRoms.MakeZelda());
+            File.WriteAllBytes(metroid, SyntheticRoms.MakeMetroid());
+            var output = Directory.CreateDirectory(Path.Combine(_dir, "out")).FullName;
+
+            // As buttonStart_Click drives the engine
+            var settings = BuildSettings(mode);
+            settings["seed"].SetCurrentValue("S1");
+            var flags = Shared.CreateFlagString(settings.GetFlags(), false, mode);
+            var engine = new RandoEngineImpl();
+            engine.SetMode(mode);
+            engine.SetSettings(settings, flags);
+            Assert.Empty(engine.Validate());
+            engine.SetConfiguration(new Dictionary<string, string> { ["zelda.rom"] = zelda, ["metroid.rom"] = metroid });
+            engine.SetCustomizations(new List<ICustomizationData>());
+            engine.SetUserPrefs(Shared.LoadGamePrefs());
+            engine.Generate();
+            engine.PatchRoms(output);
+            engine.WriteSpoilers(Path.Combine(output, "z1m1.spoilers.txt"));
+            engine.GetScriptConfig().SaveObject(Path.Combine(output, "z1m1.config"), obfuscate: false);
+
+            Assert.Equal(images, Directory.GetFiles(output, "*.nes").Length);
+            Assert.Contains("Seed: S1", File.ReadAllLines(Path.Combine(output, "z1m1.spoilers.txt")));
+            var config = JObject.Parse(File.ReadAllText(Path.Combine(output, "z1m1.config")));
+            Assert.Equal("S1", (string)config["seed"]);
+            Assert.StartsWith(flags, (string)config["flags"]);
+        }
+
+        [Fact]
+        public void FlagString_RoundTripRestoresEveryFlagSetting()
+        {
+            var settings = BuildSettings("zelda|metroid");
+            var rng = new RNG(7);
+            foreach (var setting in settings.Values)
+            {
+                setting.Randomize(rng);
+            }
+            settings["routing_mode"].SetCurrentValue(null);
+            var flagString = Shared.CreateFlagString(settings.GetFlags(), false, "zelda|metroid");
+
+            var restored = BuildSettings("zelda|metroid");
+            restored.ApplyFlags(BitFlags.Deserialize(flagString.Substring(flagString.IndexOf('-') + 1)));
+
+            // The flags of another mode do not fit and change nothing
+            Assert.ThrowsAny<Exception>(() => restored.ApplyFlags(BuildSettings("zelda").GetFlags()));
+            Assert.ThrowsAny<Exception>(() => BitFlags.Deserialize("AB-C"));
+
+            foreach (var key in settings.Keys.Where(k => settings[k].IsFlag))
+            {
+                Assert.Equal(settings[key].Persist(), restored[key].Persist());
+            }
+        }
+
+        [Fact]
+        public void EachSettingType_RandomizesDefaultsPersistsAndDrawsWhatIsLeftToChance()
+        {
+            var items = new[]
+            {
+                new ItemInfo { Type = ItemInfo.ItemType.Dropdown, Choices = new[] { "A", "B", "C" }, Default = "1" },
+                new ItemInfo { Type = ItemInfo.ItemType.Numeric, Min = 2, Max = 10, Inc = 2, Default = "4" },
+                new ItemInfo { Type = ItemInfo.ItemType.Toggles, Choices = new[] { "Q", "E", "U" }, Default = "5" },
+                new ItemInfo { Type = ItemInfo.ItemType.YesNo, Default = "true" },
+                new ItemInfo { Type = ItemInfo.ItemType.Seed },
+            };
+            var rng = new RNG(3);
+
+            foreach (var item in items)
+            {
+                var setting = SettingFactory.CreateSetting(item);
+                var copy = SettingFactory.CreateSetting(item);
+                var values = ((RandoSetting)setting).Values;
+
+                setting.Randomize(rng);
+                Assert.True(setting.Validate());
+                Assert.True(values.Count == 0 || values.Contains(setting.GetCurrentValue()));
+                copy.Restore(setting.Persist());
+                Assert.Equal(setting.GetCurrentValue(), copy.GetCurrentValue());
+
+                setting.Default();
+                Assert.Equal(item.Default ?? "?", setting.Persist());
+
+                // "?" is drawn anew by each final value and stays "?"
+                setting.Restore("?");
+                copy.SetCurrentValue(setting.GetFinalValue(rng));
+                Assert.True(copy.Validate() && (values.Count == 0 || values.Contains(copy.GetCurrentValue())));
+                Assert.Null(setting.GetCurrentValue());
+                Assert.Null(setting.GetFinalValue(null));
+            }
+
+            // The numeric editor hands in a decimal; readers unbox an int
+            var numeric = SettingFactory.CreateSetting(items[1]);
+            numeric.SetCurrentValue(6m);
+            Assert.Equal(6, (int)numeric.GetCurrentValue());
+
+            // No item type chosen, and no seed, are refused
+            var toggles = SettingFactory.CreateSetting(items[2]);
+            toggles.SetCurrentValue(0);
+            Assert.False(toggles.Validate());
+            Assert.False(SettingFactory.CreateSetting(items[4]).Validate());
+        }
+    }
+}
