@@ -107,6 +107,7 @@ namespace LOZMX.Launcher
             AssetClient.AssetsFolder = Path.Combine(Shared.CommonAppDataPath, "Assets");
             FlagsetClient.FlagsetsFolder = Path.Combine(Shared.CommonAppDataPath, "Flagsets");
             Directory.CreateDirectory(FlagsetClient.FlagsetsFolder);
+            Directory.CreateDirectory(AssetClient.AssetsFolder);
 
             // Update in background
             this.updateWorker.RunWorkerAsync();

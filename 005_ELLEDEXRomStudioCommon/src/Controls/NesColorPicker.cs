@@ -7,7 +7,7 @@ namespace ELLEDEX.RomStudio.Common.Controls
     /// <summary>
     /// The 64 colours, one row per brightness level; clicking one closes the dialog with it chosen.
     /// </summary>
-    internal class NesColorPicker : Form
+    public class NesColorPicker : Form
     {
         public NesColorPicker()
         {

@@ -239,6 +239,7 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.EditorImpls
 
         private IContainer components;
         private Button buttonImport;
+        private Button buttonExport;
         private Label label1;
         private TextBox textName;
         private TextBox textCreator;
@@ -261,6 +262,7 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.EditorImpls
         private void InitializeComponent()
         {
             this.buttonImport = new Button();
+            this.buttonExport = new Button();
             this.label1 = new Label();
             this.textName = new TextBox();
             this.textCreator = new TextBox();
@@ -281,6 +283,16 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.EditorImpls
             this.buttonImport.Text = "Import from image...";
             this.buttonImport.UseVisualStyleBackColor = true;
             this.buttonImport.Click += new EventHandler(this.buttonImport_Click);
+            //
+            // buttonExport
+            //
+            this.buttonExport.Location = new Point(208, 72);
+            this.buttonExport.Name = "buttonExport";
+            this.buttonExport.Size = new Size(184, 24);
+            this.buttonExport.TabIndex = 7;
+            this.buttonExport.Text = "Export to image...";
+            this.buttonExport.UseVisualStyleBackColor = true;
+            this.buttonExport.Click += new EventHandler(this.buttonExport_Click);
             //
             // label1
             //
@@ -368,6 +380,7 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.EditorImpls
             this.Controls.Add(this.textName);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.buttonImport);
+            this.Controls.Add(this.buttonExport);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
