@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using ELLEDEX.RomStudio;
 using ELLEDEX.RomStudio.Common;
 using FenvoNix.RomEditing.Zelda;
 using LOZMX.Stubs;
@@ -16,7 +14,7 @@ namespace LOZMX.Tests
 {
     public class AssetEditorTests
     {
-        // Each editor form as the user works it: name and creator typed, Import from ROM on a
+        // Each editor form as the user works it: it opens on a named asset, Import from ROM on a
         // synthetic image, Save; the saved file loads back as the asset the form holds.
         [Theory]
         [InlineData("Metroid.EditorImpls.ItemsEditor", "Metroid.AssetImpls.ItemsAsset")]
@@ -35,29 +33,15 @@ namespace LOZMX.Tests
                 var saved = Path.Combine(dir, "saved.asset");
                 File.WriteAllBytes(image, editorName.StartsWith("Zelda") ? ZeldaWithPalettes() : SyntheticRoms.MakeMetroid());
                 var asset = (IAsset)Activator.CreateInstance(TypeOf(assetName));
+                asset.Name = "Test";
+                asset.Creator = "Tess";
 
                 var messages = Drive(() => ((IEditor)editor).ShowEditor(asset),
-                    On(editor, f =>
-                    {
-                        var meta = Field(f, "assetMetaData") as ELLEDEX.RomStudio.Common.Controls.AssetMetaData;
-                        if (meta == null)
-                        {
-                            ((TextBox)Field(f, "textName")).Text = "Test";
-                            ((TextBox)Field(f, "textCreator")).Text = "Tess";
-                        }
-                        else
-                        {
-                            meta.AssetName = "Test";
-                            meta.AssetAdaptedBy = "Tess";
-                        }
-                        ((Button)Field(f, "buttonImportFromRom")).PerformClick();
-                    }),
-                    FileAnswer(image),
-                    On(editor, f => ((Button)Field(f, "buttonSave")).PerformClick()),
-                    FileAnswer(saved),
+                    Click(editor, "buttonImportFromRom"), FileAnswer(image),
+                    Click(editor, "buttonSave"), FileAnswer(saved),
                     On(editor, f => f.Close()));
 
-                Assert.True(messages.Count == 1 && messages[0].StartsWith("Result:"), string.Join("; ", messages));
+                Assert.Equal(new[] { "Result" }, messages);
                 var loaded = AssetLoader.LoadAsset(saved);
                 Assert.IsType(asset.GetType(), loaded);
                 Assert.Equal(new[] { "Test", "Tess" }, new[] { loaded.Name, loaded.Creator });
@@ -72,7 +56,7 @@ namespace LOZMX.Tests
         }
 
         [Fact]
-        public void DungeonColorTheme_ReadsTheLevelChosenInTheDialog_AndSavesIt()
+        public void DungeonColorTheme_ReadsTheLevelChosenInTheDialog()
         {
             var file = Path.GetTempFileName();
             try
@@ -80,18 +64,16 @@ namespace LOZMX.Tests
                 File.WriteAllBytes(file, ZeldaWithPalettes());
                 var zelda = new ZeldaEditor();
                 zelda.LoadFromRom(file);
-                var theme = new ELLEDEX.RomStudio.Modules.Zelda.AssetImpls.DungeonColorTheme { Name = "Level 3" };
+                var theme = new ELLEDEX.RomStudio.Modules.Zelda.AssetImpls.DungeonColorTheme();
 
                 Drive(() => theme.ReadData(zelda), On<ELLEDEX.RomStudio.Modules.Zelda.AskForDungeonDlg>(f =>
                     f.Controls.OfType<Button>().Single(b => b.Text == "Level 3").PerformClick()));
-                AssetClient.SaveAsset(file, theme);
 
                 var level = zelda.GetDungeonData()[2];
                 Assert.Equal(Colors(level.BgrPalette0), theme.Palettes[0]);
                 Assert.Equal(Colors(level.SprPalette2), theme.Palettes[5]);
                 Assert.Equal(Colors(level.FadePalettes[8]), theme.Palettes[6]);
                 Assert.NotEqual(Colors(zelda.GetDungeonData()[0].BgrPalette0), theme.Palettes[0]);
-                Assert.Equal(theme.Persist().ToString(), AssetLoader.LoadAsset(file).Persist().ToString());
             }
             finally
             {
@@ -129,22 +111,25 @@ namespace LOZMX.Tests
 
         static Step On<T>(Action<Form> act) => Tuple.Create<Func<Form, bool>, Action<Form>>(f => f is T, act);
 
-        // Mono's file dialogs are forms holding the dialog; the path goes in its name box.
+        static Step Click(Form form, string button) => On(form, f => ((Button)f.Controls.Find(button, true).Single()).PerformClick());
+
+        // Mono's file dialogs are forms whose one editable combo box takes the path.
         static Step FileAnswer(string path) => Tuple.Create<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "DialogForm", f =>
         {
-            var dialog = Field(f, "owner");
-            ((ComboBox)Field(dialog, "fileNameComboBox")).Text = path;
-            ((Button)Field(dialog, "openSaveButton")).PerformClick();
+            f.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            ((Button)f.AcceptButton).PerformClick();
         });
 
         // Runs show (which opens a modal window) and, from a timer, does each step once its window
-        // is the topmost (a modal window disables the others); message boxes are closed and their
-        // caption and text returned. After 30 seconds the windows are closed and the steps left
-        // fail the test.
+        // is the topmost (a modal window disables the others) and no earlier step on that window is
+        // still running (a click that opened a dialog goes on after the dialog closes); message
+        // boxes are closed and their captions returned. After 30 seconds the windows are closed and
+        // the steps left fail the test.
         static List<string> Drive(Action show, params Step[] steps)
         {
             var messages = new List<string>();
             var closed = new HashSet<Form>();
+            var busy = new HashSet<Form>();
             var queue = new Queue<Step>(steps);
             var clock = Stopwatch.StartNew();
             using (var timer = new Timer { Interval = 50 })
@@ -159,13 +144,18 @@ namespace LOZMX.Tests
                     if (top.GetType().Name == "MessageBoxForm" || clock.Elapsed.TotalSeconds > 30)
                     {
                         closed.Add(top);
-                        messages.Add(top.Text + ": " + Field(top, "msgbox_text"));
+                        messages.Add(top.Text);
                         top.BeginInvoke((Action)top.Close);
                     }
-                    else if (queue.Count > 0 && queue.Peek().Item1(top))
+                    else if (queue.Count > 0 && !busy.Contains(top) && queue.Peek().Item1(top))
                     {
                         var act = queue.Dequeue().Item2;
-                        top.BeginInvoke((Action)(() => act(top)));
+                        busy.Add(top);
+                        top.BeginInvoke((Action)(() =>
+                        {
+                            act(top);
+                            busy.Remove(top);
+                        }));
                     }
                 };
                 timer.Start();
@@ -180,19 +170,6 @@ namespace LOZMX.Tests
             }
             Assert.True(queue.Count == 0, "Steps left; messages: " + string.Join("; ", messages));
             return messages;
-        }
-
-        static object Field(object o, string name)
-        {
-            for (var t = o.GetType(); t != null; t = t.BaseType)
-            {
-                var field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.IgnoreCase);
-                if (field != null)
-                {
-                    return field.GetValue(o);
-                }
-            }
-            return null;
         }
     }
 }

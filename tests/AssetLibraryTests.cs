@@ -3,9 +3,10 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using ELLEDEX.RomStudio;
 using ELLEDEX.RomStudio.Common;
-using ELLEDEX.RomStudio.Common.AssetBases;
 using ELLEDEX.RomStudio.Common.Models;
+using ELLEDEX.RomStudio.Modules.Zelda.AssetImpls;
 using FenvoNix.RomEditing;
 using FenvoNix.RomEditing.Zelda;
 using LOZMX.Stubs;
@@ -15,63 +16,29 @@ namespace LOZMX.Tests
 {
     public class AssetLibraryTests
     {
-        // Zelda tile sets start at these offsets; tile n of a set is 16 bytes at start + 16 * n.
-        static readonly int[] SetStart = { 0x4DC4, 0x808F, 0xC12B };
-
-        // A graphics asset as the second-generation ones are made: tiles read and written through
-        // its tile map. Tile 1 has two places; both are written.
-        public class TilesAsset : GraphicsAsset
-        {
-            public TilesAsset() : base(Hydrate<TileMap>(
-                "<TileMap><Tile Num='0' Set='0' Index='3'/><Tile Num='1' Set='2' Index='10'/>" +
-                "<Tile Num='1' Set='2' Index='11'/><Tile Num='2' Set='1' Index='0'/></TileMap>"))
-            {
-            }
-
-            public override void ReadData(IRomEditor editor) => DoReadTiles(_tileMap, editor);
-            public override void WriteData(IRomEditor editor) => TileDataClient.ApplyTiles(_tileDataArray, _tileMap, editor);
-        }
-
         [Fact]
         public void GraphicsAsset_ReadSavedLoadedAndWritten_GivesSameTiles()
         {
             var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
             try
             {
-                var source = SyntheticRoms.MakeZelda();
-                File.WriteAllBytes(Path.Combine(dir, "a.nes"), source);
-                var editor = new ZeldaEditor();
-                editor.LoadFromRom(Path.Combine(dir, "a.nes"));
-                var asset = new TilesAsset { OriginalBy = "Ann", Creator = "Bob" };
-                asset.ReadData(editor);
-
-                var type = typeof(TilesAsset);
-                new XElement("Asset", new XAttribute("Type", type.FullName + ", " + type.Assembly.GetName().Name),
-                    new XAttribute("Name", "Test"), new XAttribute("OriginalBy", asset.OriginalBy),
-                    new XAttribute("Creator", asset.Creator), asset.Persist()).Save(Path.Combine(dir, "t.asset"));
+                File.WriteAllBytes(Path.Combine(dir, "a.nes"), SyntheticRoms.MakeZelda());
+                File.WriteAllBytes(Path.Combine(dir, "b.nes"), new byte[0x20010]);
+                var asset = new BossesAsset { Name = "Test", OriginalBy = "Ann", Creator = "Bob" };
+                asset.ReadData(Load(Path.Combine(dir, "a.nes")));
+                AssetClient.SaveAsset(Path.Combine(dir, "t.asset"), asset);
                 var loaded = AssetLoader.LoadAsset(Path.Combine(dir, "t.asset"));
 
-                Assert.IsType<TilesAsset>(loaded);
+                Assert.IsType<BossesAsset>(loaded);
                 Assert.Equal(asset.Persist().ToString(), loaded.Persist().ToString());
                 Assert.Equal("Original by Ann, adapted by Bob", loaded.GetCreditString());
 
-                var other = SyntheticRoms.MakeZelda();
-                foreach (var start in SetStart)
-                {
-                    Array.Clear(other, start, 16 * 12);
-                }
-                File.WriteAllBytes(Path.Combine(dir, "b.nes"), other);
-                var otherEditor = new ZeldaEditor();
-                otherEditor.LoadFromRom(Path.Combine(dir, "b.nes"));
-                loaded.WriteData(otherEditor);
-                otherEditor.PatchRom(Path.Combine(dir, "b.nes"), Path.Combine(dir, "c.nes"));
-                var written = File.ReadAllBytes(Path.Combine(dir, "c.nes"));
-
-                Assert.Equal(Tile(source, 0, 3), Tile(written, 0, 3));
-                Assert.Equal(Tile(source, 2, 10), Tile(written, 2, 10));
-                Assert.Equal(Tile(source, 2, 10), Tile(written, 2, 11));
-                Assert.Equal(Tile(source, 1, 0), Tile(written, 1, 0));
-                Assert.NotEqual(Tile(source, 2, 10), Tile(other, 2, 11));
+                var other = Load(Path.Combine(dir, "b.nes"));
+                loaded.WriteData(other);
+                other.PatchRom(Path.Combine(dir, "b.nes"), Path.Combine(dir, "c.nes"));
+                var back = new BossesAsset();
+                back.ReadData(Load(Path.Combine(dir, "c.nes")));
+                Assert.Equal(asset.Persist().ToString(), back.Persist().ToString());
             }
             finally
             {
@@ -94,7 +61,7 @@ namespace LOZMX.Tests
         public void Bitmap_ExportThenImport_GivesSameTiles()
         {
             var def = Hydrate<ImportDef>("<ImportDef Width='16' Height='8'><Tile Num='0' X='0' Y='0'/>" +
-                "<Tile Num='1' X='8' Y='0' FlipX='true'/></ImportDef>");
+                "<Tile Num='1' X='8' Y='0'/></ImportDef>");
             var tiles = new[]
             {
                 new TileData(new byte[] { 15, 15, 15, 15, 15, 15, 15, 15, 0x33, 0x33, 0x33, 0x33, 0x33, 0x33, 0x33, 0x33 }),
@@ -135,9 +102,11 @@ namespace LOZMX.Tests
             return model;
         }
 
-        static byte[] Tile(byte[] image, int set, int index)
+        static IRomEditor Load(string file)
         {
-            return image.Skip(SetStart[set] + 16 * index).Take(16).ToArray();
+            var editor = new ZeldaEditor();
+            editor.LoadFromRom(file);
+            return editor;
         }
     }
 }

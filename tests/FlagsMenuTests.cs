@@ -111,13 +111,13 @@ namespace LOZMX.Tests
 
             Menu("menuFlagsApplyBlind_Click", Paste(blind));
             Assert.Equal(blindValues, Flags());
-            var shown = ((List<ItemEditor>)_main.GetType().GetField("_itemEditors", Members).GetValue(_main)).Where(e => e.IsFlag && e.Visible).ToList();
-            Assert.NotEmpty(shown);
-            Assert.All(shown, e => Assert.DoesNotContain(e.Controls.Cast<Control>(), c => !(c is Label) && c.Visible));
+            // Every flag editor, on every tab, keeps only its label
+            var flagEditors = ((List<ItemEditor>)_main.GetType().GetField("_itemEditors", Members).GetValue(_main)).Where(e => e.IsFlag).ToList();
+            Assert.All(flagEditors, e => Assert.DoesNotContain(e.Controls.Cast<Control>(), c => !(c is Label)));
 
             Menu("menuFlagsRevert_Click");
             Assert.Equal(prior, Flags());
-            Assert.All(shown, e => Assert.Contains(e.Controls.Cast<Control>(), c => !(c is Label) && c.Visible));
+            Assert.All(flagEditors, e => Assert.Contains(e.Controls.Cast<Control>(), c => !(c is Label)));
         }
 
         [Fact]

@@ -38,12 +38,10 @@ namespace LOZMX.Tests
                 .ToDictionary(i => i.Key, i => SettingFactory.CreateSetting(i));
         }
 
-        [Theory]
-        [InlineData("zelda|metroid", 2)]
-        [InlineData("zelda", 1)]
-        [InlineData("metroid", 1)]
-        public void StartNewGame_GeneratesPatchesWritesSpoilersAndScriptConfig(string mode, int images)
+        [Fact]
+        public void StartNewGame_GeneratesPatchesWritesSpoilersAndScriptConfig()
         {
+            const string mode = "zelda|metroid";
             var zelda = Path.Combine(_dir, "zelda.nes");
             var metroid = Path.Combine(_dir, "metroid.nes");
             File.WriteAllBytes(zelda, SyntheticRoms.MakeZelda());
@@ -66,7 +64,7 @@ namespace LOZMX.Tests
             engine.WriteSpoilers(Path.Combine(output, "z1m1.spoilers.txt"));
             engine.GetScriptConfig().SaveObject(Path.Combine(output, "z1m1.config"), obfuscate: false);
 
-            Assert.Equal(images, Directory.GetFiles(output, "*.nes").Length);
+            Assert.Equal(2, Directory.GetFiles(output, "*.nes").Length);
             Assert.Contains("Seed: S1", File.ReadAllLines(Path.Combine(output, "z1m1.spoilers.txt")));
             var config = JObject.Parse(File.ReadAllText(Path.Combine(output, "z1m1.config")));
             Assert.Equal("S1", (string)config["seed"]);

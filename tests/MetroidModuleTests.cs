@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using FenvoNix.RomEditing.Metroid;
+using LOZMX.Launcher;
 using MGX.Common;
-using MGX.Common.UI;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -20,24 +20,9 @@ namespace LOZMX.Tests
             { "wave", 6 }, { "ice", 7 }, { "screw", 3 }, { "etank", 8 }, { "mpack", 9 }, { "mrefill", 9 }
         };
 
-        class Setting : IRandoSetting
-        {
-            public object Value;
-            public bool IsFlag => true;
-            public event EventHandler ValueChanged;
-            public object GetCurrentValue() => Value;
-            public void SetCurrentValue(object value) => Value = value;
-            public object GetFinalValue(RNG rng) => Value;
-            public void Randomize(RNG rng) { }
-            public void Default() { }
-            public bool Validate() => true;
-            public string Persist() => Value.ToString();
-            public void Restore(string value) { }
-        }
-
         /// <summary>
-        /// Makes both synthetic images, and an engine in the mode with every setting of the
-        /// engine's tabs at its default, some replaced by the given values.
+        /// Makes both synthetic images, and an engine in the mode with the settings made from the
+        /// engine's tabs at their defaults, some replaced by the given values.
         /// </summary>
         static Z1M1.RandoEngineImpl MakeEngine(string dir, string mode, params (string, object)[] values)
         {
@@ -47,13 +32,11 @@ namespace LOZMX.Tests
 
             var engine = new Z1M1.RandoEngineImpl();
             engine.SetMode(mode);
-            var settings = engine.GetTabs().SelectMany(t => t.Sections).SelectMany(s => s.Items).ToDictionary(i => i.Key, i => (IRandoSetting)new Setting
-            {
-                Value = i.Type == ItemInfo.ItemType.YesNo ? bool.Parse(i.Default) : i.Type == ItemInfo.ItemType.Seed ? (object)"1234" : int.Parse(i.Default)
-            });
+            var settings = engine.GetTabs().SelectMany(t => t.Sections).SelectMany(s => s.Items).ToDictionary(i => i.Key, i => SettingFactory.CreateSetting(i));
+            settings["seed"].SetCurrentValue("1234");
             foreach (var (key, value) in values)
             {
-                ((Setting)settings[key]).Value = value;
+                settings[key].SetCurrentValue(value);
             }
             engine.SetSettings(settings, "flags");
             engine.SetConfiguration(new Dictionary<string, string> { { "zelda.rom", Path.Combine(dir, "zelda.nes") }, { "metroid.rom", Path.Combine(dir, "metroid.nes") } });

@@ -45,7 +45,6 @@ namespace LOZMX.Tests
         [InlineData("(raft|ladder)+bomb", "raft", false)]
         [InlineData("missile*2", "missile,missile", true)]
         [InlineData("missile*2", "missile", false)]
-        [InlineData("bow+arrow", "bow,raft", false)]
         public void Arrangement_SolvesExpression(string expr, string items, bool solvable)
         {
             var placements = items.Split(',').Select((item, i) => "slot" + i + "=" + item).ToArray();

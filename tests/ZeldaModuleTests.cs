@@ -1,10 +1,9 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using LOZMX.Launcher;
 using LOZMX.Stubs;
 using MGX.Common;
-using MGX.Common.UI;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using Z1M1;
@@ -14,24 +13,6 @@ namespace LOZMX.Tests
 {
     public class ZeldaModuleTests
     {
-        /// <summary>
-        /// A setting holding one value, as the launcher's editors would hand it over.
-        /// </summary>
-        private class FixedSetting : IRandoSetting
-        {
-            public object Value;
-            public bool IsFlag => true;
-            public event EventHandler ValueChanged;
-            public object GetCurrentValue() => Value;
-            public void SetCurrentValue(object value) => Value = value;
-            public object GetFinalValue(RNG rng) => Value;
-            public void Randomize(RNG rng) { }
-            public void Default() { }
-            public bool Validate() => true;
-            public string Persist() => Value.ToString();
-            public void Restore(string value) { }
-        }
-
         /// <summary>
         /// A synthetic image in a folder of its own, with varied enemies in the first dungeon room
         /// set so that shuffling them shows.
@@ -51,34 +32,27 @@ namespace LOZMX.Tests
         }
 
         /// <summary>
-        /// Runs a Zelda-only generation as the launcher does, with every setting of the engine's
-        /// tabs at its default except the changes given.
+        /// Runs a Zelda-only generation as the launcher does, with the settings made from the
+        /// engine's tabs at their defaults except the changes given.
         /// </summary>
         private static RandoEngineImpl Generate(string image, params (string Key, object Value)[] changes)
         {
             var engine = new RandoEngineImpl();
             engine.SetMode("zelda");
             var settings = engine.GetTabs().SelectMany(t => t.Sections).SelectMany(s => s.Items)
-                .ToDictionary(i => i.Key, i => new FixedSetting { Value = DefaultValue(i) });
-            settings["seed"].Value = "4242";
+                .ToDictionary(i => i.Key, i => SettingFactory.CreateSetting(i));
+            settings["seed"].SetCurrentValue("4242");
             foreach (var change in changes)
             {
-                settings[change.Key].Value = change.Value;
+                settings[change.Key].SetCurrentValue(change.Value);
             }
 
-            engine.SetSettings(settings.ToDictionary(s => s.Key, s => (IRandoSetting)s.Value), "ZF");
+            engine.SetSettings(settings, "ZF");
             engine.SetConfiguration(new Dictionary<string, string> { { "zelda.rom", image } });
             engine.SetCustomizations(new List<ICustomizationData>());
             engine.SetUserPrefs(new GamePrefs());
             engine.Generate();
             return engine;
-        }
-
-        private static object DefaultValue(ItemInfo item)
-        {
-            if (item.Type == ItemInfo.ItemType.YesNo) return bool.Parse(item.Default);
-            if (item.Type == ItemInfo.ItemType.Seed) return item.Default ?? "";
-            return int.Parse(item.Default ?? "0");
         }
 
         private static byte[] Slice(byte[] bytes, int start, int length)

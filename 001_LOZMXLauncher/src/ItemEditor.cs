@@ -47,25 +47,30 @@ namespace LOZMX.Launcher
             return true;
         }
 
-        // A blind editor shows only its label, so the value cannot be seen
+        // A blind editor shows only its label: the other controls are taken out until it sees again
         public void MakeBlind(bool blind)
         {
-            if (blind)
+            if (blind && _hiddenControls.Count == 0)
             {
-                _hiddenControls = Controls.Cast<Control>().Where(c => !(c is Label) && c.Visible).ToList();
+                _hiddenControls = Controls.Cast<Control>().Where(c => !(c is Label)).ToList();
+                _hiddenControls.ForEach(Controls.Remove);
             }
-
-            foreach (var control in _hiddenControls)
+            else if (!blind)
             {
-                control.Visible = !blind;
+                Controls.AddRange(_hiddenControls.ToArray());
+                _hiddenControls.Clear();
             }
         }
 
         // The child controls cover the editor, so hovering them counts as hovering the editor
         protected override void OnControlAdded(ControlEventArgs e)
         {
-            e.Control.MouseEnter += (s, a) => OnMouseEnter(a);
-            e.Control.MouseLeave += (s, a) => OnMouseLeave(a);
+            // A control put back by MakeBlind is already forwarded
+            if (!_hiddenControls.Contains(e.Control))
+            {
+                e.Control.MouseEnter += (s, a) => OnMouseEnter(a);
+                e.Control.MouseLeave += (s, a) => OnMouseLeave(a);
+            }
             base.OnControlAdded(e);
         }
     }

@@ -107,7 +107,7 @@ namespace ELLEDEX.RomStudio.Common
                 {
                     for (int x = 0; x < 8; x++)
                     {
-                        var c = bitmap.GetPixel(t.X + (t.FlipX ? 7 - x : x), t.Y + (t.FlipY ? 7 - y : y));
+                        var c = bitmap.GetPixel(t.X + x, t.Y + y);
                         tile[x, y] = (byte)(c.A == 0 ? 0 : known.IndexOf(Rgb(c)));
                     }
                 }

@@ -21,7 +21,6 @@ namespace Z1M1.Games.Metroid
     {
         private string _romPath;
         private RNG _rng;
-        private ICommonSettings _commonSettings;
         private Settings _settings;
         private bool _standalone;
         private UserPrefs _userPrefs;
@@ -36,7 +35,6 @@ namespace Z1M1.Games.Metroid
         {
             _romPath = romPath;
             _rng = rng;
-            _commonSettings = commonSettings;
             _settings = settings;
             _standalone = standalone;
         }

@@ -26,7 +26,7 @@ namespace AssetEditorExample
             {
                 var asset = new Metroid.AssetImpls.ItemsAsset();
                 asset.ReadTiles(Load<MetroidEditor>(image));
-                Open(asset, new Metroid.EditorImpls.ItemsEditor());
+                new Metroid.EditorImpls.ItemsEditor().ShowEditor(asset);
             },
             ["Samus"] = image =>
             {
@@ -34,13 +34,13 @@ namespace AssetEditorExample
                 var editor = Load<MetroidEditor>(image);
                 asset.ReadTiles(editor);
                 asset.ReadColors(editor);
-                Open(asset, new Metroid.EditorImpls.SamusEditor());
+                new Metroid.EditorImpls.SamusEditor().ShowEditor(asset);
             },
             ["ZeldaItems"] = image =>
             {
                 var asset = new Zelda.AssetImpls.ItemsAsset();
                 asset.ReadTiles(Load<ZeldaEditor>(image));
-                Open(asset, new Zelda.EditorImpls.ItemsEditor());
+                new Zelda.EditorImpls.ItemsEditor().ShowEditor(asset);
             },
             ["Link"] = image =>
             {
@@ -48,7 +48,7 @@ namespace AssetEditorExample
                 var editor = Load<ZeldaEditor>(image);
                 asset.ReadTiles(editor);
                 asset.ReadColors(editor);
-                Open(asset, new Zelda.EditorImpls.LinkEditor());
+                new Zelda.EditorImpls.LinkEditor().ShowEditor(asset);
             },
             ["OverworldColorTheme"] = image => OpenTheme(new Zelda.AssetImpls.OverworldColorTheme(), new Zelda.OverworldColorThemeEditor(), image),
             ["BrinstarColorTheme"] = image => OpenTheme(new Metroid.AssetImpls.BrinstarColorTheme(), new Metroid.AreaColorThemeEditor(), image),
@@ -77,11 +77,6 @@ namespace AssetEditorExample
             var editor = new T();
             editor.LoadFromRom(image);
             return editor;
-        }
-
-        static void Open(IAsset asset, IEditor editor)
-        {
-            editor.ShowEditor(asset);
         }
 
         static void OpenTheme(IAsset asset, IEditor editor, string image)

@@ -7,7 +7,7 @@ namespace ELLEDEX.RomStudio.Common.Models
     /// <summary>
     /// Where an asset's tiles sit in a bitmap, e.g. &lt;ImportDef Width="64" Height="16"&gt;&lt;Tile
     /// Num="0" X="0" Y="0"/&gt;&lt;/ImportDef&gt;: each Tile puts the asset's tile Num with its top left
-    /// corner at X, Y; FlipX="true" or FlipY="true" shows it mirrored.
+    /// corner at X, Y.
     /// </summary>
     public class ImportDef : IResourceModel
     {
@@ -27,8 +27,6 @@ namespace ELLEDEX.RomStudio.Common.Models
                 importTile.Num = (int)tile.Attribute("Num");
                 importTile.X = (int)tile.Attribute("X");
                 importTile.Y = (int)tile.Attribute("Y");
-                importTile.FlipX = (bool?)tile.Attribute("FlipX") ?? false;
-                importTile.FlipY = (bool?)tile.Attribute("FlipY") ?? false;
                 ImportTiles.Add(importTile);
             }
         }
@@ -55,7 +53,7 @@ namespace ELLEDEX.RomStudio.Common.Models
 
             foreach (var t in ImportTiles)
             {
-                tiles[t.Num].Draw(bitmap, t.X, t.Y, palette, transparent, t.FlipX, t.FlipY);
+                tiles[t.Num].Draw(bitmap, t.X, t.Y, palette, transparent);
             }
 
             return bitmap;
@@ -67,7 +65,5 @@ namespace ELLEDEX.RomStudio.Common.Models
         public int Num { get; set; }
         public int X { get; set; }
         public int Y { get; set; }
-        public bool FlipX { get; set; }
-        public bool FlipY { get; set; }
     }
 }

@@ -4,7 +4,7 @@ namespace ELLEDEX.RomStudio.Common.Models
 {
     /// <summary>
     /// The picture of an asset shown before it is chosen, laid out like an import definition
-    /// (a tile may appear several times, mirrored).
+    /// (a tile may appear several times).
     /// </summary>
     public class PreviewDef : ImportDef
     {

@@ -87,11 +87,11 @@ namespace ELLEDEX.RomStudio.Common.Models
         public Bitmap ToBitmap(Color[] palette, bool transparent)
         {
             var bitmap = new Bitmap(8, 8);
-            Draw(bitmap, 0, 0, palette, transparent, false, false);
+            Draw(bitmap, 0, 0, palette, transparent);
             return bitmap;
         }
 
-        internal void Draw(Bitmap bitmap, int left, int top, Color[] palette, bool transparent, bool flipX, bool flipY)
+        internal void Draw(Bitmap bitmap, int left, int top, Color[] palette, bool transparent)
         {
             for (int y = 0; y < 8; y++)
             {
@@ -99,7 +99,7 @@ namespace ELLEDEX.RomStudio.Common.Models
                 {
                     if (this[x, y] != 0 || !transparent)
                     {
-                        bitmap.SetPixel(left + (flipX ? 7 - x : x), top + (flipY ? 7 - y : y), palette[this[x, y]]);
+                        bitmap.SetPixel(left + x, top + y, palette[this[x, y]]);
                     }
                 }
             }

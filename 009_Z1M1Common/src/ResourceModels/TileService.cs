@@ -5,16 +5,15 @@ namespace Z1M1.Common.ResourceModels
 {
     /// <summary>
     /// Copies tiles from source images, keyed by game letter ("Z", "M"), into the tile sets of a
-    /// target image editor; a game without a source is read from the target itself. A set is
-    /// named by its index in GetTileSets.
+    /// target image editor. A set is named by its index in GetTileSets.
     /// </summary>
     public class TileService
     {
         private Dictionary<string, IRomEditor> _sources;
 
-        public TileService(Dictionary<string, IRomEditor> sources = null)
+        public TileService(Dictionary<string, IRomEditor> sources)
         {
-            _sources = sources ?? new Dictionary<string, IRomEditor>();
+            _sources = sources;
         }
 
         /// <summary>
@@ -23,8 +22,7 @@ namespace Z1M1.Common.ResourceModels
         /// </summary>
         public void SwapTile(string srcGame, string srcSet, int srcTile, IRomEditor target, string tgtSet, int tgtTile, string flip, int[] colorMap, int srcOffset = 0, int tgtOffset = 0)
         {
-            var source = _sources.ContainsKey(srcGame) ? _sources[srcGame] : target;
-            var src = source.GetTileSets()[int.Parse(srcSet)].Tiles[srcTile + srcOffset];
+            var src = _sources[srcGame].GetTileSets()[int.Parse(srcSet)].Tiles[srcTile + srcOffset];
             var tile = new byte[16];
             for (var row = 0; row < 8; row++)
             {

@@ -12,11 +12,11 @@ namespace LOZMX.Common.Settings
     public abstract class RandoSetting : IRandoSetting
     {
         protected object _value;
-        protected object _default;
+        private object _default;
 
         public event EventHandler ValueChanged;
 
-        public bool IsFlag { get; set; }
+        public bool IsFlag { get; }
 
         public List<object> Values { get; } = new List<object>();
 

@@ -1,6 +1,7 @@
 using ELLEDEX.RomStudio.Modules.Metroid.AssetImpls;
 using FenvoNix.RomEditing.Metroid;
 using MGX.Common;
+using Z1M1.Common.Clients;
 
 namespace Z1M1.Games.Metroid.Customization.Impls
 {
@@ -13,7 +14,7 @@ namespace Z1M1.Games.Metroid.Customization.Impls
 
         public void Apply(MetroidEditor editor, RNG rng)
         {
-            AssetChoice.Write(CustomSpriteSet, typeof(EnemiesAsset), editor, rng);
+            AssetChoice.Load(CustomSpriteSet, typeof(EnemiesAsset), rng)?.WriteData(editor);
         }
     }
 }

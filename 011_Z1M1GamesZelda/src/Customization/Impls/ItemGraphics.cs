@@ -1,6 +1,7 @@
 using ELLEDEX.RomStudio.Modules.Zelda.AssetImpls;
 using FenvoNix.RomEditing.Zelda;
 using MGX.Common;
+using Z1M1.Common.Clients;
 
 namespace Z1M1.Games.Zelda.Customization.Impls
 {

@@ -2,11 +2,10 @@ using System;
 using System.Linq;
 using ELLEDEX.RomStudio.Common;
 using MGX.Common;
-using Z1M1.Common.Clients;
 
-namespace Z1M1.Games.Zelda.Customization.Impls
+namespace Z1M1.Common.Clients
 {
-    internal static class AssetChoice
+    public static class AssetChoice
     {
         /// <summary>
         /// Loads the chosen .asset file; "?" picks one of the asset files of the given type at
