@@ -2,9 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Serialization;
 using LOZMX.Common;
 using LOZMX.Common.Settings;
 using LOZMX.Launcher;
+using LOZMX.Launcher.Models;
 using LOZMX.Stubs;
 using MGX.Common;
 using MGX.Common.UI;
@@ -69,6 +74,63 @@ namespace LOZMX.Tests
             var config = JObject.Parse(File.ReadAllText(Path.Combine(output, "z1m1.config")));
             Assert.Equal("S1", (string)config["seed"]);
             Assert.StartsWith(flags, (string)config["flags"]);
+        }
+
+        [Fact]
+        public void StartNewGame_AfterNewSeed_EndsTheLauncher()
+        {
+            // The launcher's own start (Program.Main, its App.config, its data folder) in a domain of its own
+            var config = Directory.CreateDirectory(Path.Combine(_dir, "config", "LOZMX")).FullName;
+            File.WriteAllBytes(Path.Combine(_dir, "zelda.nes"), SyntheticRoms.MakeZelda());
+            File.WriteAllBytes(Path.Combine(_dir, "metroid.nes"), SyntheticRoms.MakeMetroid());
+            using (var stream = File.Create(Path.Combine(config, "launcher.xml")))
+            {
+                new XmlSerializer(typeof(LauncherConfig)).Serialize(stream, new LauncherConfig
+                {
+                    PathToZeldaRom = Path.Combine(_dir, "zelda.nes"), PathToMetroidRom = Path.Combine(_dir, "metroid.nes"), PathToFceux = "/bin/true",
+                });
+            }
+            // Mono can leave out of this domain's assembly list, where resources are looked up, an assembly that the other domain loaded first
+            foreach (var name in new[] { "Z1M1", "Z1M1.Games.Zelda", "Z1M1.Games.Metroid", "ELLEDEX.RomStudio.Modules.Zelda", "ELLEDEX.RomStudio.Modules.Metroid" }) Assembly.Load(name);
+            var setup = AppDomain.CurrentDomain.SetupInformation;
+            setup.ConfigurationFile = Path.Combine(setup.ApplicationBase, "LOZMX.Launcher.exe.config");
+            var domain = AppDomain.CreateDomain("launcher", null, setup);
+            var folder = Environment.CurrentDirectory;
+            var configHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_dir, "config"));
+            Environment.CurrentDirectory = setup.ApplicationBase;
+            try
+            {
+                var launcher = new Thread(() => domain.DoCallBack(StartNewGameAfterNewSeed)) { IsBackground = true };
+                launcher.SetApartmentState(ApartmentState.STA);
+                launcher.Start();
+                Assert.True(launcher.Join(TimeSpan.FromSeconds(30)), "the launcher's loop outlived its window");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
+                Environment.CurrentDirectory = folder;
+            }
+            Assert.True(File.Exists(Path.Combine(config, "z1m1.config")));
+        }
+
+        // Step 2 clicks the new-seed button; step 3's click waits behind the pointer leaving that
+        // button, so it runs inside the DoEvents of the editor's MouseLeave handler
+        static void StartNewGameAfterNewSeed()
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var main = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Controls.Find("buttonLaunch", true).Any());
+                if (main == null) return;
+                timer.Stop();
+                var newSeed = (Button)main.Controls.Find("buttonNewSeed", true).Single();
+                newSeed.PerformClick();
+                main.BeginInvoke((Action)((Button)main.Controls.Find("buttonLaunch", true).Single()).PerformClick);
+                typeof(Control).GetMethod("OnMouseLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(newSeed, new object[] { EventArgs.Empty });
+            };
+            timer.Start();
+            Type.GetType("LOZMX.Launcher.Program, LOZMX.Launcher").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         }
 
         [Fact]

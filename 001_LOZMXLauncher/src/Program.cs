@@ -8,12 +8,12 @@ namespace LOZMX.Launcher
         [STAThread]
         private static void Main()
         {
-            var form = new MainForm();
+            var context = new ApplicationContext(new MainForm());
 
-            // Under Mono, closing the window while it loads (first run, configure cancelled) is
-            // lost to the DoEvents that follows it, so the closed window ends the loop itself
-            form.FormClosed += (s, e) => Application.ExitThread();
-            Application.Run(form);
+            // Under Mono, a DoEvents running as the window closes (it loads, or dispatched the closing click)
+            // swallows the quit, and a quit sent to a closed main window is lost: quit at idle, with no main form
+            context.MainForm.FormClosed += (s, e) => Application.Idle += (o, a) => { context.MainForm = null; Application.ExitThread(); };
+            Application.Run(context);
         }
     }
 }
