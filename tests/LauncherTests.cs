@@ -81,14 +81,13 @@ namespace LOZMX.Tests
         {
             // The launcher's own start (Program.Main, its App.config, its data folder) in a domain of its own
             var config = Directory.CreateDirectory(Path.Combine(_dir, "config", "LOZMX")).FullName;
-            File.WriteAllBytes(Path.Combine(_dir, "zelda.nes"), SyntheticRoms.MakeZelda());
-            File.WriteAllBytes(Path.Combine(_dir, "metroid.nes"), SyntheticRoms.MakeMetroid());
+            var zelda = Path.Combine(_dir, "zelda.nes");
+            var metroid = Path.Combine(_dir, "metroid.nes");
+            File.WriteAllBytes(zelda, SyntheticRoms.MakeZelda());
+            File.WriteAllBytes(metroid, SyntheticRoms.MakeMetroid());
             using (var stream = File.Create(Path.Combine(config, "launcher.xml")))
             {
-                new XmlSerializer(typeof(LauncherConfig)).Serialize(stream, new LauncherConfig
-                {
-                    PathToZeldaRom = Path.Combine(_dir, "zelda.nes"), PathToMetroidRom = Path.Combine(_dir, "metroid.nes"), PathToFceux = "/bin/true",
-                });
+                new XmlSerializer(typeof(LauncherConfig)).Serialize(stream, new LauncherConfig { PathToZeldaRom = zelda, PathToMetroidRom = metroid, PathToFceux = "/bin/true" });
             }
             // Mono can leave out of this domain's assembly list, where resources are looked up, an assembly that the other domain loaded first
             foreach (var name in new[] { "Z1M1", "Z1M1.Games.Zelda", "Z1M1.Games.Metroid", "ELLEDEX.RomStudio.Modules.Zelda", "ELLEDEX.RomStudio.Modules.Metroid" }) Assembly.Load(name);
