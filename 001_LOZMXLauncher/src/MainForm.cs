@@ -563,6 +563,12 @@ namespace LOZMX.Launcher
 
                 return;
             }
+            catch (Exception ex)
+            {
+                Shared.ShowMessageBox(string.Format("An error occurred while generating the crossover. The error was:\r\n\r\n{0}", ex.Message), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                buttonLaunch.Enabled = true;
+                return;
+            }
             finally
             {
                 this.UseWaitCursor = false;
@@ -574,36 +580,46 @@ namespace LOZMX.Launcher
             // On to launching ...
             UpdateStatus("Launching ...");
 
-            // Patch the roms and save them to the user data path
-            _randoEngine.PatchRoms(Shared.UserAppDataPath);
-
-            // Write out spoiler data
-            _randoEngine.WriteSpoilers(_pathToSpoilers);
-
-            // Serialize the config
-            var scriptConfig = _randoEngine.GetScriptConfig();
-
-            if (ConfigurationManager.AppSettings["obfuscation"] == "disable")
+            try
             {
-                scriptConfig.SaveObject(_configTargetPath, obfuscate: false);
+                // Patch the roms and save them to the user data path
+                _randoEngine.PatchRoms(Shared.UserAppDataPath);
+
+                // Write out spoiler data
+                _randoEngine.WriteSpoilers(_pathToSpoilers);
+
+                // Serialize the config
+                var scriptConfig = _randoEngine.GetScriptConfig();
+
+                if (ConfigurationManager.AppSettings["obfuscation"] == "disable")
+                {
+                    scriptConfig.SaveObject(_configTargetPath, obfuscate: false);
+                }
+                else
+                {
+                    scriptConfig.SaveObject(_configTargetPath, obfuscate: true);
+                }
+
+                // Copy the script
+                File.Copy("z1m1.luac", _scriptTargetPath, overwrite: true);
+
+                // Wipe state files if they exist
+                if (File.Exists(_mainStateTargetPath))
+                {
+                    File.Delete(_mainStateTargetPath);
+                }
+
+                if (File.Exists(_snapStateTargetPath))
+                {
+                    File.Delete(_snapStateTargetPath);
+                }
             }
-            else
+            catch (Exception ex)
             {
-                scriptConfig.SaveObject(_configTargetPath, obfuscate: true);
-            }
-
-            // Copy the script
-            File.Copy("z1m1.luac", _scriptTargetPath, overwrite: true);
-
-            // Wipe state files if they exist
-            if (File.Exists(_mainStateTargetPath))
-            {
-                File.Delete(_mainStateTargetPath);
-            }
-
-            if (File.Exists(_snapStateTargetPath))
-            {
-                File.Delete(_snapStateTargetPath);
+                Shared.ShowMessageBox(string.Format("An error occurred while generating the crossover. The error was:\r\n\r\n{0}", ex.Message), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                RestoreStatus();
+                buttonLaunch.Enabled = true;
+                return;
             }
 
             Launch();
@@ -740,7 +756,17 @@ namespace LOZMX.Launcher
             var fceux = _launcherConfig.PathToFceux;
             var rom = _launcherConfig.PathToMetroidRom;
 
-            Process.Start(fceux, String.Format("-lua \"{0}\" \"{1}\"", _scriptTargetPath, rom));
+            try
+            {
+                Process.Start(fceux, String.Format("-lua \"{0}\" \"{1}\"", _scriptTargetPath, rom));
+            }
+            catch (Exception ex)
+            {
+                Shared.ShowMessageBox(string.Format("An error occurred while starting the emulator. The error was:\r\n\r\n{0}", ex.Message), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                RestoreStatus();
+                buttonLaunch.Enabled = true;
+                return;
+            }
 
             Close();
         }
@@ -922,6 +948,7 @@ namespace LOZMX.Launcher
             }
             catch (Exception ex)
             {
+                this.Visible = true;
                 Shared.ShowMessageBox(string.Format("An error occurred while applying this release. The error was:\r\n\r\n{0}", ex.Message), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

@@ -70,6 +70,11 @@ namespace LOZMX.Launcher.ItemEditors
         private void randoCheck1_CheckedChanged(object sender, EventArgs e)
         {
             this.comboChoices.Enabled = !this.randoCheck1.Checked;
+            // LoadSetting ticks the box to match the stored value; a tick that differs from it is the user's
+            if (this.randoCheck1.Checked != (_randoSetting.GetCurrentValue() == null))
+            {
+                SaveSetting();
+            }
         }
         /// <summary>
         /// Runs on changes made by LoadSetting too, so every shown choice is written back at once.

@@ -73,6 +73,11 @@ namespace LOZMX.Launcher.ItemEditors
         private void randoCheck1_CheckedChanged(object sender, EventArgs e)
         {
             this.numericItemValue.Enabled = !this.randoCheck1.Checked;
+            // LoadSetting ticks the box to match the stored value; a tick that differs from it is the user's
+            if (this.randoCheck1.Checked != (_randoSetting.GetCurrentValue() == null))
+            {
+                SaveSetting();
+            }
         }
         private void numericItemValue_ValueChanged(object sender, EventArgs e)
         {

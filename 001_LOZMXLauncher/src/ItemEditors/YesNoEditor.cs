@@ -63,6 +63,11 @@ namespace LOZMX.Launcher.ItemEditors
         {
             this.radioYes.Enabled = !this.randoCheck1.Checked;
             this.radioNo.Enabled = !this.randoCheck1.Checked;
+            // LoadSetting ticks the box to match the stored value; a tick that differs from it is the user's
+            if (this.randoCheck1.Checked != (_randoSetting.GetCurrentValue() == null))
+            {
+                SaveSetting();
+            }
         }
         /// <summary>
         /// One click fires both handlers, as one radio unchecks and the other checks. Both saves

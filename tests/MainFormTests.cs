@@ -7,21 +7,27 @@ using System.Windows.Forms;
 using LOZMX.Common;
 using LOZMX.Launcher;
 using LOZMX.Launcher.Models;
+using LOZMX.Stubs;
 using MGX.Common;
 using Xunit;
 using Z1M1.Common.Clients;
 
 namespace LOZMX.Tests
 {
-    // The Flags menu through MainForm's private handlers (reached by reflection); a timer does each
-    // step on the next dialog that opens over the main window
-    public class FlagsMenuTests : IDisposable
+    // The main window's menus and buttons through MainForm's private handlers (reached by
+    // reflection); a timer does each step on the next dialog that opens over the main window
+    public class MainFormTests : IDisposable
     {
         const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         readonly Form _main = (Form)Activator.CreateInstance(Type.GetType("LOZMX.Launcher.MainForm, LOZMX.Launcher"));
         readonly string _folder = Path.Combine(Path.GetTempPath(), "lozmx-flagsets-" + Guid.NewGuid().ToString("N"));
 
-        public FlagsMenuTests()
+        // The launcher keeps these in the user's data folder; what was there is put back
+        readonly Dictionary<string, byte[]> _userFiles = new[] { "launcher.xml", "settings22.xml" }
+            .Select(f => Path.Combine(Shared.UserAppDataPath, f))
+            .ToDictionary(f => f, f => File.Exists(f) ? File.ReadAllBytes(f) : null);
+
+        public MainFormTests()
         {
             // Start-up (this_Load) reads the saved launcher config; the test hands MainForm its own
             _main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), _main, "this_Load");
@@ -34,16 +40,25 @@ namespace LOZMX.Tests
         {
             _main.Dispose();
             if (Directory.Exists(_folder)) Directory.Delete(_folder, true);
+            foreach (var pair in _userFiles)
+            {
+                if (pair.Value != null) File.WriteAllBytes(pair.Key, pair.Value); else File.Delete(pair.Key);
+            }
         }
+
+        Dictionary<string, IRandoSetting> Settings() => (Dictionary<string, IRandoSetting>)_main.GetType().GetField("_settingsDic", Members).GetValue(_main);
 
         // The flag bits the editors hold
         string Flags()
         {
             _main.GetType().GetMethod("CommitEditors", Members).Invoke(_main, null);
-            return ((Dictionary<string, IRandoSetting>)_main.GetType().GetField("_settingsDic", Members).GetValue(_main)).GetFlags().Serialize();
+            return Settings().GetFlags().Serialize();
         }
 
-        void Menu(string handler, params Action<Form>[] steps)
+        void Menu(string handler, params Action<Form>[] steps) =>
+            Run(() => _main.GetType().GetMethod(handler, Members).Invoke(_main, new object[] { null, EventArgs.Empty }), steps);
+
+        void Run(Action act, params Action<Form>[] steps)
         {
             var queue = new Queue<Action<Form>>(steps);
             Form last = null;
@@ -64,7 +79,7 @@ namespace LOZMX.Tests
                     else if (top != null && ++idle > 60) top.Close();
                 };
                 timer.Start();
-                _main.GetType().GetMethod(handler, Members).Invoke(_main, new object[] { null, EventArgs.Empty });
+                act();
             }
             Assert.Empty(queue);
         }
@@ -151,6 +166,57 @@ namespace LOZMX.Tests
             });
             Assert.Equal("Fast", desc);
             Assert.Equal(saved, Flags());
+        }
+
+        [Fact]
+        public void RandomBox_TickedOrUnticked_SavesTheSettingAtOnce()
+        {
+            Menu("menuSettingsDefault_Click");
+            var editors = (Dictionary<string, ItemEditor>)_main.GetType().GetField("_editorsDic", Members).GetValue(_main);
+            foreach (var key in new[] { "can_get_all_items", "routing_mode", "quest_items_per_area" })
+            {
+                var box = (CheckBox)editors[key].Controls.Find("randoCheck1", false).Single();
+                var value = Settings()[key].GetCurrentValue();
+                box.Checked = true;
+                Assert.Null(Settings()[key].GetCurrentValue());
+                box.Checked = false;
+                Assert.Equal(value, Settings()[key].GetCurrentValue());
+            }
+        }
+
+        [Fact]
+        public void ModeSwitch_OnUnreadableSettings_ShowsTheErrorAndKeepsTheWindow()
+        {
+            File.WriteAllText(Path.Combine(Shared.UserAppDataPath, "settings22.xml"), "<Settings><seed>AB");
+            var zeldaOnly = new ToolStripMenuItem { Name = "zelda" };
+            var messages = 0;
+            Run(() => _main.GetType().GetMethod("menuModeItem_Click", Members).Invoke(_main, new object[] { zeldaOnly, EventArgs.Empty }), message => { messages++; message.Close(); });
+            Assert.Equal(1, messages);
+            Assert.True(_main.Visible);
+        }
+
+        [Fact]
+        public void StartOrContinue_OnAnImageOrEmulatorThatFails_ShowsTheErrorAndCanStartAgain()
+        {
+            Directory.CreateDirectory(_folder);
+            var config = new LauncherConfig { PathToZeldaRom = Path.Combine(_folder, "zelda.nes"), PathToMetroidRom = Path.Combine(_folder, "metroid.nes"), PathToFceux = "/bin/false", Mode = "zelda|metroid" };
+            File.WriteAllBytes(config.PathToZeldaRom, SyntheticRoms.MakeZelda().Take(1024).ToArray());
+            File.WriteAllBytes(config.PathToMetroidRom, SyntheticRoms.MakeMetroid());
+            Shared.SaveLauncherConfig(config);
+            _main.GetType().GetField("_launcherConfig", Members).SetValue(_main, config);
+            Find<Button>(_main, "buttonNewSeed").PerformClick();
+
+            var messages = 0;
+            Menu("buttonStart_Click", message => { messages++; message.Close(); });
+            Assert.Equal(1, messages);
+            Assert.True(Find<Button>(_main, "buttonLaunch").Enabled);
+
+            // An emulator that is no longer where it was configured
+            config.PathToFceux = Path.Combine(_folder, "fceux");
+            messages = 0;
+            Menu("buttonContinue_Click", message => { messages++; message.Close(); });
+            Assert.Equal(1, messages);
+            Assert.False(_main.IsDisposed);
         }
     }
 }
