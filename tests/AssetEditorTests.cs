@@ -38,10 +38,12 @@ namespace LOZMX.Tests
 
                 var messages = Drive(() => ((IEditor)editor).ShowEditor(asset),
                     Click(editor, "buttonImportFromRom"), FileAnswer(image),
+                    Click(editor, "buttonSave"), FileAnswer("/proc/saved.asset"),
                     Click(editor, "buttonSave"), FileAnswer(saved),
                     On(editor, f => f.Close()));
 
-                Assert.Equal(new[] { "Result" }, messages);
+                // A folder that takes no new file is refused with a message, then saving elsewhere works
+                Assert.Equal(new[] { "Error", "Result" }, messages);
                 var loaded = AssetLoader.LoadAsset(saved);
                 Assert.IsType(asset.GetType(), loaded);
                 Assert.Equal(new[] { "Test", "Tess" }, new[] { loaded.Name, loaded.Creator });

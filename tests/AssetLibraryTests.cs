@@ -39,6 +39,13 @@ namespace LOZMX.Tests
                 var back = new BossesAsset();
                 back.ReadData(Load(Path.Combine(dir, "c.nes")));
                 Assert.Equal(asset.Persist().ToString(), back.Persist().ToString());
+
+                // Tiles of another count, as an image import sets them, are all swapped
+                var tiles = asset.GetTileData().Concat(new[] { new TileData(Enumerable.Repeat((byte)255, 8).Concat(new byte[8]).ToArray()) }).ToArray();
+                var added = tiles.Last().Persist();
+                asset.SetTileData(tiles);
+                asset.SwapColors(1, 2);
+                Assert.NotEqual(added, asset.GetTileData().Last().Persist());
             }
             finally
             {

@@ -79,8 +79,15 @@ namespace ELLEDEX.RomStudio.Common
             dlg.FileName = string.Format("{0}.{1}.{2}.asset", asset.AdaptedBy.Replace(" ", ""), asset.Name.Replace(" ", ""), asset.GetType().Name);
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                AssetClient.SaveAsset(dlg.FileName, asset);
-                MessageBox.Show("The asset was successfully saved.", "Result", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                try
+                {
+                    AssetClient.SaveAsset(dlg.FileName, asset);
+                    MessageBox.Show("The asset was successfully saved.", "Result", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
     }

@@ -55,8 +55,9 @@ namespace ELLEDEX.RomStudio.Common.AssetBases
 
         public void SetTileData(TileData[] data)
         {
-            // The array is kept as given, and the tile count is left unchanged.
+            // The array is kept as given, and the tile count follows it, as after ReadTiles.
             _tileDataArray = data;
+            _tileCount = data.Length;
         }
 
         public TileData[] GetTileData() => _tileDataArray;

@@ -9,7 +9,7 @@ namespace ELLEDEX.RomStudio.Common.Controls
     public partial class SpritePalettes : UserControl
     {
         /// <summary>
-        /// Starts at 0, the first mode, until a mode button is clicked.
+        /// Starts at 0, the first mode, until a mode button is clicked; each SetAsset goes back to 0.
         /// </summary>
         private int _colorMode;
         private SpriteAsset _asset;
@@ -30,6 +30,7 @@ namespace ELLEDEX.RomStudio.Common.Controls
         public void SetAsset(SpriteAsset asset)
         {
             _asset = asset;
+            _colorMode = 0;
             string[] sr = _asset.GetModes();
 
             // Hide all first so buttons left over from an asset with more modes do not stay

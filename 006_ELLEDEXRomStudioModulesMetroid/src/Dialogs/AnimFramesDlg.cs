@@ -82,6 +82,7 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.Dialogs
 				AnimTemplateSlot templateSlot = template.Slots[i];
 				g.FillRectangle(gridBrush, 24 + templateSlot.X, 24 + templateSlot.Y, 8, 8);
 			}
+			gridBrush.Dispose();
 
 			foreach(AnimFrameEntry frameEntry in _asset.AnimFrames[listFrames.SelectedIndex])
 			{
@@ -100,8 +101,10 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.Dialogs
 					int heightScale = frameEntry.FlipY ? -8 : 8;
 
 					g.DrawImage(tileBitmap, destX, destY, widthScale, heightScale);
+					tileBitmap.Dispose();
 				}
 			}
+			g.Dispose();
 
 			// Whole-frame flips are left to the previewer, not drawn into the bitmap.
 			previewer1.FlipX = frame.FlipX;
@@ -120,6 +123,7 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.Dialogs
 
 			editFrameDlg.Configure(frame, template, entries);
 			editFrameDlg.ShowDialog();
+			editFrameDlg.Dispose();
 		}
 	}
 }

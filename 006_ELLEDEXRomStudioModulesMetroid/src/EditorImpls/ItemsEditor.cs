@@ -152,8 +152,15 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.EditorImpls
 
             if (sf.ShowDialog() == DialogResult.OK)
             {
-                AssetClient.SaveAsset(sf.FileName, _itemsAsset);
-                MessageBox.Show("The asset was sucessfully saved.", "Result", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                try
+                {
+                    AssetClient.SaveAsset(sf.FileName, _itemsAsset);
+                    MessageBox.Show("The asset was sucessfully saved.", "Result", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 

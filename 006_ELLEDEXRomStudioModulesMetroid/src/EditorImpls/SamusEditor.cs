@@ -247,9 +247,16 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.EditorImpls
 			
 			if(saveDlg.ShowDialog() == DialogResult.OK)
 			{
-				AssetClient.SaveAsset(saveDlg.FileName, _samusAsset);
-				
-				MessageBox.Show("The asset was sucessfully saved.", "Result", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				try
+				{
+					AssetClient.SaveAsset(saveDlg.FileName, _samusAsset);
+					
+					MessageBox.Show("The asset was sucessfully saved.", "Result", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				}
+				catch(Exception ex)
+				{
+					MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
 			}
 		}
 		

@@ -31,6 +31,7 @@ namespace ELLEDEX.RomStudio.Modules.Zelda.AssetImpls
 				// to index 0.
 				level = dlg.Level - 1;
 			}
+			dlg.Dispose();
 
 			var dungeon = (editor as ZeldaEditor).GetDungeonData()[level];
 			Internal.ReadPalette(dungeon.BgrPalette0, _palettes[0]);
@@ -51,6 +52,7 @@ namespace ELLEDEX.RomStudio.Modules.Zelda.AssetImpls
 			{
 				level = dlg.Level - 1;
 			}
+			dlg.Dispose();
 			// The level is asked for again, so the palettes can be written to a different dungeon
 			// than the one read.
 			var dungeon = (editor as ZeldaEditor).GetDungeonData()[level];

@@ -92,6 +92,7 @@ namespace ELLEDEX.RomStudio.Modules.Zelda.EditorImpls
                     MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            dialog.Dispose();
         }
 
         private void buttonImportFromRom_Click(object sender, EventArgs e)
@@ -117,6 +118,7 @@ namespace ELLEDEX.RomStudio.Modules.Zelda.EditorImpls
                     MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            dialog.Dispose();
         }
 
         private void buttonSave_Click(object sender, EventArgs e)
@@ -134,9 +136,17 @@ namespace ELLEDEX.RomStudio.Modules.Zelda.EditorImpls
 
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                AssetClient.SaveAsset(dialog.FileName, _itemsAsset);
-                MessageBox.Show("The asset was sucessfully saved.", "Result", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                try
+                {
+                    AssetClient.SaveAsset(dialog.FileName, _itemsAsset);
+                    MessageBox.Show("The asset was sucessfully saved.", "Result", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
+            dialog.Dispose();
         }
 
         private void buttonPatch_Click(object sender, EventArgs e)
@@ -165,6 +175,7 @@ namespace ELLEDEX.RomStudio.Modules.Zelda.EditorImpls
                     MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            dialog.Dispose();
         }
 
         private void UpdateControls()

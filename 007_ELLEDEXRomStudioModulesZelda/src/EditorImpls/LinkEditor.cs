@@ -227,8 +227,15 @@ namespace ELLEDEX.RomStudio.Modules.Zelda.EditorImpls
             dlg.FileName = string.Format("{0}.{1}.Link.asset", creator, name);
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                AssetClient.SaveAsset(dlg.FileName, this._linkAsset);
-                MessageBox.Show("The asset was sucessfully saved.", "Result", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                try
+                {
+                    AssetClient.SaveAsset(dlg.FileName, this._linkAsset);
+                    MessageBox.Show("The asset was sucessfully saved.", "Result", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                catch (Exception exc)
+                {
+                    MessageBox.Show(exc.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
