@@ -14,6 +14,8 @@ using MGX.Common;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using Z1M1;
+using Z1M1.Games.Metroid.Customization.Editors;
+using Z1M1.Games.Metroid.Customization.Impls;
 using Z1M1.Models;
 using AssetClient = Z1M1.Common.Clients.AssetClient;
 
@@ -117,6 +119,19 @@ namespace LOZMX.Tests
             Assert.True((bool)config["games"]["zelda"]["quick_select"]);
             Assert.False((bool)config["games"]["metroid"]["stack_ice_wave"]);
             Assert.Equal(new[] { 1, 2, 3 }, config["games"]["metroid"]["item_dots"].ToObject<int[]>());
+        }
+
+        [Fact]
+        public void GameTextLongerThanItsBox_IsCutToTheBox()
+        {
+            using (var form = new Form())
+            {
+                var editor = new GameTextEditor();
+                editor.SetData(new GameText { WinMessageLine8 = "well done" });
+                form.Controls.Add(editor);
+                form.Show();
+                Assert.Equal("WELL D", ((GameText)editor.GetData()).WinMessageLine8);
+            }
         }
 
         RandoEngineImpl NewEngine()

@@ -121,6 +121,27 @@ namespace LOZMX.Tests
         }
 
         [Fact]
+        public void EnemyShuffleKeepsEveryGroupOnceWhenALevelIsTriedAgain()
+        {
+            // In level 1 one ten rupee group, on screen 0 where it fits, among rooms on screen 7
+            // where it does not, so that placement gets stuck and the level is tried again
+            var image = MakeImage();
+            var bytes = File.ReadAllBytes(image);
+            for (var room = 0; room < 128; room++)
+            {
+                bytes[100496 + room] = 7;
+            }
+            bytes[100368 + 34] = 53;
+            bytes[100496 + 34] = 0;
+            File.WriteAllBytes(image, bytes);
+
+            Generate(image, ("zelda.rand_enemies", true)).PatchRoms(Path.GetDirectoryName(image));
+            var patched = File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(image), "z1m1.zelda.nes"));
+            Assert.NotEqual(Slice(bytes, 100368, 128), Slice(patched, 100368, 128));
+            Assert.Equal(Slice(bytes, 100368, 128).OrderBy(b => b), Slice(patched, 100368, 128).OrderBy(b => b));
+        }
+
+        [Fact]
         public void MoreTriforcePiecesThanExistMakeGenerateThrowCodedException()
         {
             var ex = Assert.Throws<CodedException>(() => Generate(MakeImage(), ("zelda.triforces_min", 9), ("zelda.triforces_max", 9)));

@@ -106,6 +106,10 @@ namespace Z1M1.Games.Zelda
 				}
 			}
 
+			// Each room's own group and behaviour, put back when placement gets stuck, so that the
+			// retry draws from the level as it was.
+			var originals = enemized.Select((room, i) => (room, enemies[i], room.Behavior)).ToList();
+
 			_rng.ShuffleList(enemized);
 
 			// Each replacement is removed after use, so every original group lands in exactly one
@@ -187,7 +191,14 @@ namespace Z1M1.Games.Zelda
 					// up and the caller restarts the level.
 					if (invalid && retries > 5 * enemies.Count)
 					{
-						// try again without any enemies
+						// put the level back as it was and try again
+						foreach (var (target, group, behavior) in originals)
+						{
+							target.EnemyMode = group.EnemyMode;
+							target.EnemyCode = group.EnemyCode;
+							target.EnemyQuant = group.EnemyQuant;
+							target.Behavior = behavior;
+						}
 						return false;
 					}
 				}

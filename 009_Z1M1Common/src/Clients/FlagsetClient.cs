@@ -97,14 +97,21 @@ namespace Z1M1.Common.Clients
         public static SharedFlagset DownloadSharedFlagset(string code)
         {
             string localFilename = System.IO.Path.GetTempFileName();
-            using (WebClient web = new WebClient())
+            XElement xml;
+            try
             {
-                string url = string.Format(DownloadURL, code);
-                web.DownloadFile(url, localFilename);
-            }
+                using (WebClient web = new WebClient())
+                {
+                    string url = string.Format(DownloadURL, code);
+                    web.DownloadFile(url, localFilename);
+                }
 
-            XElement xml = XElement.Load(localFilename);
-            File.Delete(localFilename);
+                xml = XElement.Load(localFilename);
+            }
+            finally
+            {
+                File.Delete(localFilename);
+            }
             if (xml.Name == "SharedFlagset")
             {
                 SharedFlagset fs = new SharedFlagset()
@@ -189,15 +196,20 @@ namespace Z1M1.Common.Clients
             string localFilename = System.IO.Path.GetTempFileName();
             fileNode.Save(localFilename);
 
-            using (WebClient web = new WebClient())
+            try
             {
-                string url = string.Format(UploadURL, flagset.Code);
-                // Blob storage requires the blob type on a PUT that creates a blob.
-                web.Headers.Add("x-ms-blob-type", "BlockBlob");
-                web.UploadFile(url, "PUT", localFilename);
+                using (WebClient web = new WebClient())
+                {
+                    string url = string.Format(UploadURL, flagset.Code);
+                    // Blob storage requires the blob type on a PUT that creates a blob.
+                    web.Headers.Add("x-ms-blob-type", "BlockBlob");
+                    web.UploadFile(url, "PUT", localFilename);
+                }
             }
-
-            System.IO.File.Delete(localFilename);
+            finally
+            {
+                System.IO.File.Delete(localFilename);
+            }
         }
 
         /// <summary>

@@ -95,11 +95,13 @@ namespace Z1M1.Games.Metroid.LocationTypes
           if (NeedsScrew) r.AddSubReq("metroid.screw");
           if (NeedsWave) r.AddSubReq("metroid.wave");
 
-          // Null means the gap is too tall to jump at all, so no extra requirement is added here
-          // and the route rests on the other terms.
+          // Null means the gap is too tall to jump at all, so NeverMet blocks this route while
+          // the other routes in the OR stay intact.
           var jumpReq = GetJumpRequirement(Logic, RoomBelow.Logic);
           if (jumpReq != null)
             r.AddSubReq(jumpReq);
+          else
+            r.AddSubReq(Requirement.NeverMet);
 
           // Are we going down with a special case? (i.e, due to diagonals)
           var special = StaticData.SpecialCasesUp.Find(c => (c.Area == Area) && (c.From == RoomBelow.Logic.Num) && (c.Dest == Logic.Num));

@@ -164,6 +164,7 @@ namespace Z1M1.Games.Metroid.Customization.Editors
 		/// </summary>
 		private void RefreshPreview()
 		{
+			_zebesPreview?.Dispose();
 			if (_previewDef != null && _zebesGfx != null)
 			{
 				var palette = _zebesGfx.GetTemplatePalette();

@@ -17,6 +17,10 @@ namespace Z1M1.Games.Metroid.Customization.Editors
 			{
 				components.Dispose();
 			}
+			if (disposing)
+			{
+				_previewRegular?.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 

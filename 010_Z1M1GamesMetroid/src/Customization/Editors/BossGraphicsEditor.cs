@@ -152,6 +152,7 @@ namespace Z1M1.Games.Metroid.Customization.Editors
 
 		private void RefreshPreview()
 		{
+			_previewRegular?.Dispose();
 			if (_bossesEntityDef != null && _bossesAsset != null)
 			{
 				// Fixed grey ramp with index 0 transparent over the black background; the asset's

@@ -150,6 +150,7 @@ namespace Z1M1.Games.Metroid.Customization.Editors
 
 		private void RefreshPreview()
 		{
+			_previewRegular?.Dispose();
 			if (_enemiesEntityDef != null && _enemiesAsset != null)
 			{
 				// Fixed four-entry grey ramp with index 0 transparent, so the black box background

@@ -99,8 +99,8 @@ namespace Z1M1.Games.Metroid.Customization.Editors
         /// <summary>
         /// Upper-cases the input, then writes it into a buffer of exactly length characters. Any
         /// character not in MetroidEditor.CharToByte becomes a space, and unused positions stay
-        /// spaces. Example: "ab" with length 8 gives "AB" followed by six spaces, if 'A' and 'B'
-        /// are keys.
+        /// spaces, and characters past length are dropped. Example: "ab" with length 8 gives "AB"
+        /// followed by six spaces, if 'A' and 'B' are keys.
         /// </summary>
         private string NormalizeText(string input, int length)
         {
@@ -115,7 +115,7 @@ namespace Z1M1.Games.Metroid.Customization.Editors
             }
 
             // for each character in the input, if valid, write to the output
-            for (int i = 0; i < input.Length; i++)
+            for (int i = 0; i < input.Length && i < length; i++)
             {
                 char c = input[i];
                 if (MetroidEditor.CharToByte.ContainsKey(c))

@@ -178,6 +178,7 @@ namespace Z1M1.Games.Metroid.Customization.Editors
 
         private void RefreshPreview()
         {
+            _previewRegular?.Dispose();
             if (_motherBrainEntityDef != null && this._motherBrainAsset != null)
             {
                 // Index 0 is transparent so the box's black background shows through, and the

@@ -165,6 +165,7 @@ namespace Z1M1.Games.Zelda.Customization.Editors
 
         private void RefreshPreview()
         {
+            _previewRegular?.Dispose();
             if (_enemiesEntityDef != null && _enemiesAsset != null)
             {
                 // Index 0 is transparent and 1 to 3 are a grey ramp, since regular enemies take

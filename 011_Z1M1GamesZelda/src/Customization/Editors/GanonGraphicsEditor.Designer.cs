@@ -17,6 +17,11 @@ namespace Z1M1.Games.Zelda.Customization.Editors
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                _previewPhase1?.Dispose();
+                _previewPhase2?.Dispose();
+            }
             base.Dispose(disposing);
         }
 

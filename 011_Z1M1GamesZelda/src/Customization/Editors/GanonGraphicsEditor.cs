@@ -272,6 +272,8 @@ namespace Z1M1.Games.Zelda.Customization.Editors
 
         private void RefreshPreview()
         {
+            _previewPhase1?.Dispose();
+            _previewPhase2?.Dispose();
             if (_ganonPreviewDef != null && _ganonAsset != null)
             {
                 // Index 0 stays transparent and indices 1 to 3 come from the asset's phase 1

@@ -160,6 +160,7 @@ namespace Z1M1.Games.Zelda.Customization.Editors
 
         private void RefreshPreview()
         {
+            _previewRegular?.Dispose();
             if (_itemsEntityDef != null && _itemsAsset != null)
             {
                 // Index 0 is transparent so the black background shows through. The other entries

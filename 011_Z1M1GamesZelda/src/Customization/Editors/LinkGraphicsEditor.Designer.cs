@@ -17,6 +17,12 @@ namespace Z1M1.Games.Zelda.Customization.Editors
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                _previewRegular?.Dispose();
+                _previewBlueRing?.Dispose();
+                _previewRedRing?.Dispose();
+            }
             base.Dispose(disposing);
         }
 

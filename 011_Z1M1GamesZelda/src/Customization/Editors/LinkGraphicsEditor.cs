@@ -292,6 +292,9 @@ namespace Z1M1.Games.Zelda.Customization.Editors
         /// </summary>
         private void RefreshPreview()
         {
+            _previewRegular?.Dispose();
+            _previewBlueRing?.Dispose();
+            _previewRedRing?.Dispose();
             if (_linkPreviewDef != null && _linkAsset != null)
             {
                 var paletteDataReg = new Color[4];
