@@ -20,7 +20,7 @@ namespace LOZMX.Tests
     {
         const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         readonly Form _main = (Form)Activator.CreateInstance(Type.GetType("LOZMX.Launcher.MainForm, LOZMX.Launcher"));
-        readonly string _folder = Path.Combine(Path.GetTempPath(), "lozmx-flagsets-" + Guid.NewGuid().ToString("N"));
+        readonly string _folder = Path.Combine(Path.GetTempPath(), "lozmx-mainform-" + Guid.NewGuid().ToString("N"));
 
         // The launcher keeps these in the user's data folder; what was there is put back
         readonly Dictionary<string, byte[]> _userFiles = new[] { "launcher.xml", "settings22.xml" }
