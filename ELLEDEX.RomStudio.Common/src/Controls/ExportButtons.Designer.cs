@@ -27,19 +27,19 @@ namespace ELLEDEX.RomStudio.Common.Controls
         /// </summary>
         private void InitializeComponent()
         {
-            this.buttonImportFromRom = new System.Windows.Forms.Button();
+            this.buttonExportToRom = new System.Windows.Forms.Button();
             this.buttonExportImage = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // buttonImportFromRom
+            // buttonExportToRom
             // 
-            this.buttonImportFromRom.Location = new System.Drawing.Point(200, 8);
-            this.buttonImportFromRom.Name = "buttonImportFromRom";
-            this.buttonImportFromRom.Size = new System.Drawing.Size(184, 24);
-            this.buttonImportFromRom.TabIndex = 8;
-            this.buttonImportFromRom.Text = "Patch ROM...";
-            this.buttonImportFromRom.UseVisualStyleBackColor = true;
-            this.buttonImportFromRom.Click += new System.EventHandler(this.buttonExportFromRom_Click);
+            this.buttonExportToRom.Location = new System.Drawing.Point(200, 8);
+            this.buttonExportToRom.Name = "buttonExportToRom";
+            this.buttonExportToRom.Size = new System.Drawing.Size(184, 24);
+            this.buttonExportToRom.TabIndex = 8;
+            this.buttonExportToRom.Text = "Patch ROM...";
+            this.buttonExportToRom.UseVisualStyleBackColor = true;
+            this.buttonExportToRom.Click += new System.EventHandler(this.buttonExportToRom_Click);
             // 
             // buttonExportImage
             // 
@@ -55,7 +55,7 @@ namespace ELLEDEX.RomStudio.Common.Controls
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.buttonImportFromRom);
+            this.Controls.Add(this.buttonExportToRom);
             this.Controls.Add(this.buttonExportImage);
             this.Name = "ExportButtons";
             this.Size = new System.Drawing.Size(392, 40);
@@ -64,7 +64,7 @@ namespace ELLEDEX.RomStudio.Common.Controls
 
         #endregion
 
-        private System.Windows.Forms.Button buttonImportFromRom;
+        private System.Windows.Forms.Button buttonExportToRom;
         private System.Windows.Forms.Button buttonExportImage;
     }
 }

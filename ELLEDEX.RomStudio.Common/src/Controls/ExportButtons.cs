@@ -32,10 +32,9 @@ namespace ELLEDEX.RomStudio.Common.Controls
         }
 
         /// <summary>
-        /// Handles the button labeled "Patch ROM...", even though its field is named
-        /// buttonImportFromRom.
+        /// Handles the button labeled "Patch ROM...".
         /// </summary>
-        private void buttonExportFromRom_Click(object sender, EventArgs e)
+        private void buttonExportToRom_Click(object sender, EventArgs e)
         {
             ExportToRomClicked?.Invoke(this, EventArgs.Empty);
         }
