@@ -31,7 +31,7 @@ namespace ELLEDEX.RomStudio.Common.Controls
         {
             _asset = asset;
             _colorMode = 0;
-            string[] sr = _asset.GetModes();
+            string[] modes = _asset.GetModes();
 
             // Hide all first so buttons left over from an asset with more modes do not stay
             // visible.
@@ -40,33 +40,33 @@ namespace ELLEDEX.RomStudio.Common.Controls
             buttonMode2.Visible = false;
             buttonMode3.Visible = false;
 
-            if (sr.Length > 0)
+            if (modes.Length > 0)
             {
                 buttonMode0.Visible = true;
-                buttonMode0.Text = sr[0];
+                buttonMode0.Text = modes[0];
             }
 
-            if (sr.Length > 1)
+            if (modes.Length > 1)
             {
                 buttonMode1.Visible = true;
-                buttonMode1.Text = sr[1];
+                buttonMode1.Text = modes[1];
             }
 
-            if (sr.Length > 2)
+            if (modes.Length > 2)
             {
                 buttonMode2.Visible = true;
-                buttonMode2.Text = sr[2];
+                buttonMode2.Text = modes[2];
             }
 
-            if (sr.Length > 3)
+            if (modes.Length > 3)
             {
                 buttonMode3.Visible = true;
-                buttonMode3.Text = sr[3];
+                buttonMode3.Text = modes[3];
             }
 
-            colorRow1.SetNumModes(sr.Length);
-            colorRow2.SetNumModes(sr.Length);
-            colorRow3.SetNumModes(sr.Length);
+            colorRow1.SetNumModes(modes.Length);
+            colorRow2.SetNumModes(modes.Length);
+            colorRow3.SetNumModes(modes.Length);
         }
 
         public ColorRowCtl ColorRow1 { get { return colorRow1; } }
