@@ -14,12 +14,12 @@ namespace Z1M1.Games.Metroid
         public static List<ItemTemplate> LoadItemTemplates()
         {
             List<ItemTemplate> result = new List<ItemTemplate>();
-            var downloadStream = ResourceClient.ReadAsXml("Z1M1.Games.Metroid.Resources.Items.xml");
-            foreach (var item in downloadStream.Elements())
+            var root = ResourceClient.ReadAsXml("Z1M1.Games.Metroid.Resources.Items.xml");
+            foreach (var xml in root.Elements())
             {
-                var srt = new ItemTemplate();
-                srt.Hydrate(item);
-                result.Add(srt);
+                var template = new ItemTemplate();
+                template.Hydrate(xml);
+                result.Add(template);
             }
             return result;
         }
@@ -27,12 +27,12 @@ namespace Z1M1.Games.Metroid
         public static List<AreaResource> LoadAreas()
         {
             List<AreaResource> result = new List<AreaResource>();
-            var downloadStream = ResourceClient.ReadAsXml("Z1M1.Games.Metroid.Resources.Slots.xml");
-            foreach (var item in downloadStream.Elements("Area"))
+            var root = ResourceClient.ReadAsXml("Z1M1.Games.Metroid.Resources.Slots.xml");
+            foreach (var xml in root.Elements("Area"))
             {
-                var srt = new AreaResource();
-                srt.Hydrate(item);
-                result.Add(srt);
+                var area = new AreaResource();
+                area.Hydrate(xml);
+                result.Add(area);
             }
             return result;
         }
@@ -40,12 +40,12 @@ namespace Z1M1.Games.Metroid
         public static List<ItemGraphic> LoadItemGraphics()
         {
             List<ItemGraphic> result = new List<ItemGraphic>();
-            var downloadStream = ResourceClient.ReadAsXml("Z1M1.Games.Metroid.Resources.ItemGraphics.xml");
-            foreach (var item in downloadStream.Elements("Graphic"))
+            var root = ResourceClient.ReadAsXml("Z1M1.Games.Metroid.Resources.ItemGraphics.xml");
+            foreach (var xml in root.Elements("Graphic"))
             {
-                var srt = new ItemGraphic();
-                srt.Hydrate(item);
-                result.Add(srt);
+                var graphic = new ItemGraphic();
+                graphic.Hydrate(xml);
+                result.Add(graphic);
             }
             return result;
         }
@@ -55,12 +55,12 @@ namespace Z1M1.Games.Metroid
             List<TileSwapInfo> result = new List<TileSwapInfo>();
             // The skin type is spliced into the resource name, so it must name an embedded Skins
             // file exactly.
-            var downloadStream = ResourceClient.ReadAsXml("Z1M1.Games.Metroid.Resources.Skins." + type + ".xml");
-            foreach (var item in downloadStream.Elements("EnemySkin"))
+            var root = ResourceClient.ReadAsXml("Z1M1.Games.Metroid.Resources.Skins." + type + ".xml");
+            foreach (var xml in root.Elements("EnemySkin"))
             {
-                var srt = new TileSwapInfo();
-                srt.Hydrate(item);
-                result.Add(srt);
+                var skin = new TileSwapInfo();
+                skin.Hydrate(xml);
+                result.Add(skin);
             }
             return result;
         }
