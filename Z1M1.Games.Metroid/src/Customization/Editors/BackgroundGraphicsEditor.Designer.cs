@@ -33,11 +33,11 @@ namespace Z1M1.Games.Metroid.Customization.Editors
 		private void InitializeComponent()
 		{
 			this.comboZebesGfx = new System.Windows.Forms.ComboBox();
-			this.picOverworldGfx = new System.Windows.Forms.PictureBox();
+			this.pictureBoxPreview = new System.Windows.Forms.PictureBox();
 			this.checkBoxUseCustomZebesGfx = new System.Windows.Forms.CheckBox();
 			this.layoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
 			this.labelCredit = new System.Windows.Forms.Label();
-			((System.ComponentModel.ISupportInitialize)(this.picOverworldGfx)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBoxPreview)).BeginInit();
 			this.layoutPanel1.SuspendLayout();
 			this.SuspendLayout();
 			// 
@@ -52,17 +52,17 @@ namespace Z1M1.Games.Metroid.Customization.Editors
 			this.comboZebesGfx.Visible = false;
 			this.comboZebesGfx.SelectedIndexChanged += new System.EventHandler(this.comboZebesGfx_SelectedIndexChanged);
 			// 
-			// picOverworldGfx
+			// pictureBoxPreview
 			// 
-			this.picOverworldGfx.BackColor = System.Drawing.Color.Black;
-			this.picOverworldGfx.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.picOverworldGfx.Location = new System.Drawing.Point(3, 60);
-			this.picOverworldGfx.Name = "picOverworldGfx";
-			this.picOverworldGfx.Size = new System.Drawing.Size(296, 256);
-			this.picOverworldGfx.TabIndex = 3;
-			this.picOverworldGfx.TabStop = false;
-			this.picOverworldGfx.Visible = false;
-			this.picOverworldGfx.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBoxPreview_Paint);
+			this.pictureBoxPreview.BackColor = System.Drawing.Color.Black;
+			this.pictureBoxPreview.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.pictureBoxPreview.Location = new System.Drawing.Point(3, 60);
+			this.pictureBoxPreview.Name = "pictureBoxPreview";
+			this.pictureBoxPreview.Size = new System.Drawing.Size(296, 256);
+			this.pictureBoxPreview.TabIndex = 3;
+			this.pictureBoxPreview.TabStop = false;
+			this.pictureBoxPreview.Visible = false;
+			this.pictureBoxPreview.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBoxPreview_Paint);
 			// 
 			// checkBoxUseCustomZebesGfx
 			// 
@@ -79,7 +79,7 @@ namespace Z1M1.Games.Metroid.Customization.Editors
 			this.layoutPanel1.AutoScroll = true;
 			this.layoutPanel1.Controls.Add(this.checkBoxUseCustomZebesGfx);
 			this.layoutPanel1.Controls.Add(this.comboZebesGfx);
-			this.layoutPanel1.Controls.Add(this.picOverworldGfx);
+			this.layoutPanel1.Controls.Add(this.pictureBoxPreview);
 			this.layoutPanel1.Controls.Add(this.labelCredit);
 			this.layoutPanel1.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
 			this.layoutPanel1.Location = new System.Drawing.Point(16, 16);
@@ -107,7 +107,7 @@ namespace Z1M1.Games.Metroid.Customization.Editors
 			this.Name = "BackgroundGraphicsEditor";
 			this.Size = new System.Drawing.Size(400, 512);
 			this.Load += new System.EventHandler(this.this_Load);
-			((System.ComponentModel.ISupportInitialize)(this.picOverworldGfx)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBoxPreview)).EndInit();
 			this.layoutPanel1.ResumeLayout(false);
 			this.ResumeLayout(false);
 
@@ -116,7 +116,7 @@ namespace Z1M1.Games.Metroid.Customization.Editors
 		#endregion
 
 		private System.Windows.Forms.ComboBox comboZebesGfx;
-		private System.Windows.Forms.PictureBox picOverworldGfx;
+		private System.Windows.Forms.PictureBox pictureBoxPreview;
 		private System.Windows.Forms.CheckBox checkBoxUseCustomZebesGfx;
 		private System.Windows.Forms.FlowLayoutPanel layoutPanel1;
 		private System.Windows.Forms.Label labelCredit;

@@ -112,7 +112,7 @@ namespace Z1M1.Games.Metroid.Customization.Editors
 			}
 
 			comboZebesGfx.Visible = checkBoxUseCustomZebesGfx.Checked;
-			picOverworldGfx.Visible = checkBoxUseCustomZebesGfx.Checked;
+			pictureBoxPreview.Visible = checkBoxUseCustomZebesGfx.Checked;
 			labelCredit.Visible = checkBoxUseCustomZebesGfx.Checked;
 		}
 
@@ -148,8 +148,8 @@ namespace Z1M1.Games.Metroid.Customization.Editors
 				int tgtWidth = 4 * _zebesPreview.Width / 3;
 				int tgtHeight = 4 * _zebesPreview.Height / 3;
 
-				int x = (picOverworldGfx.Width - tgtWidth) / 2;
-				int y = (picOverworldGfx.Height - tgtHeight) / 2;
+				int x = (pictureBoxPreview.Width - tgtWidth) / 2;
+				int y = (pictureBoxPreview.Height - tgtHeight) / 2;
 
 				e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 				e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -175,7 +175,7 @@ namespace Z1M1.Games.Metroid.Customization.Editors
 				_zebesPreview = null;
 			}
 
-			picOverworldGfx.Invalidate();
+			pictureBoxPreview.Invalidate();
 		}
 	}
 }
