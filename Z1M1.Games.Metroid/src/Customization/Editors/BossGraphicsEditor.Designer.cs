@@ -98,12 +98,12 @@ namespace Z1M1.Games.Metroid.Customization.Editors
 			this.labelCredit.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.labelCredit.Visible = false;
 			// 
-			// ItemGraphicsEditor
+			// BossGraphicsEditor
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.Controls.Add(this.layoutPanel);
-			this.Name = "ItemGraphicsEditor";
+			this.Name = "BossGraphicsEditor";
 			this.Size = new System.Drawing.Size(400, 508);
 			this.Load += new System.EventHandler(this.this_Load);
 			((System.ComponentModel.ISupportInitialize)(this.pictureBoxPreview)).EndInit();
