@@ -86,9 +86,9 @@ namespace Z1M1.Games.Metroid.Customization.Editors
             }
 
             _motherBrainAssetFiles = AssetClient.GetAssetFileInfos(typeof(MotherBrainAsset));
-            foreach (AssetFileInfo af in _motherBrainAssetFiles)
+            foreach (AssetFileInfo file in _motherBrainAssetFiles)
             {
-                this.comboSpriteSets.Items.Add(af);
+                this.comboSpriteSets.Items.Add(file);
             }
             this.comboSpriteSets.Items.Add(RandomChoiceItem);
 
@@ -134,14 +134,14 @@ namespace Z1M1.Games.Metroid.Customization.Editors
             // text.
             if (this.comboSpriteSets.SelectedItem is AssetFileInfo)
             {
-                var afi = this.comboSpriteSets.SelectedItem as AssetFileInfo;
-                var asset = AssetClient.LoadAsset(afi.Filename);
+                var file = this.comboSpriteSets.SelectedItem as AssetFileInfo;
+                var asset = AssetClient.LoadAsset(file.Filename);
                 if (asset != null)
                 {
                     if (asset is MotherBrainAsset)
                     {
                         _motherBrainAsset = asset as MotherBrainAsset;
-                        this.labelCredit.Text = ((IAsset)_motherBrainAsset).GetCreditString();
+                        this.labelCredit.Text = _motherBrainAsset.GetCreditString();
                     }
                 }
             }
