@@ -103,7 +103,7 @@ namespace Z1M1.Games.Metroid.LocationTypes
           else
             r.AddSubReq(Requirement.NeverMet);
 
-          // Are we going down with a special case? (i.e, due to diagonals)
+          // Are we going up with a special case? (i.e, due to diagonals)
           var special = StaticData.SpecialCasesUp.Find(c => (c.Area == Area) && (c.From == RoomBelow.Logic.Num) && (c.Dest == Logic.Num));
           // A blocked special case adds NeverMet, which makes this whole AND route impossible
           // while leaving the other routes in the OR intact.
