@@ -46,7 +46,7 @@ namespace Z1M1.Games.Metroid {
 		public void SetRequirements(char op, IEnumerable<string> reqs) {
 			var req = new Requirement();
 			req.SetOperator(op);
-			foreach(var reqGoal in reqs) req.AddSubReq(reqGoal);
+			foreach(var reqName in reqs) req.AddSubReq(reqName);
 			Requirement = req;
 		}
 	}

@@ -106,12 +106,12 @@ namespace Z1M1.Games.Metroid.Types
 
     public string GetDesc()
     {
-      string isd = (IsElevator ? (ElevatorUp ? "elevator up" : "elevator down") : "door");
+      string kind = (IsElevator ? (ElevatorUp ? "elevator up" : "elevator down") : "door");
 
-      if (Area == 'B') return $"Brinstar at {Y:X2},{X:X2} [{isd}]";
-      if (Area == 'K') return $"Kraid's at {Y:X2},{X:X2} [{isd}]";
-      if (Area == 'N') return $"Norfair at {Y:X2},{X:X2} [{isd}]";
-      if (Area == 'R') return $"Ridley's at {Y:X2},{X:X2} [{isd}]";
+      if (Area == 'B') return $"Brinstar at {Y:X2},{X:X2} [{kind}]";
+      if (Area == 'K') return $"Kraid's at {Y:X2},{X:X2} [{kind}]";
+      if (Area == 'N') return $"Norfair at {Y:X2},{X:X2} [{kind}]";
+      if (Area == 'R') return $"Ridley's at {Y:X2},{X:X2} [{kind}]";
 
       return "?";
     }
