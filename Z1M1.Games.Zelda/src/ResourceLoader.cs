@@ -116,13 +116,13 @@ namespace Z1M1.Games.Zelda
             List<CaveResource> result = new List<CaveResource>();
             // The resource name must match the embedded file exactly, including namespace and
             // case, or nothing is found.
-            var downloadStream = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.Caves.xml");
+            var xml = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.Caves.xml");
             // An XML document with no Cave elements yields an empty list rather than an error.
-            foreach (var item in downloadStream.Elements("Cave"))
+            foreach (var item in xml.Elements("Cave"))
             {
-                var srt = new CaveResource();
-                srt.Hydrate(item);
-                result.Add(srt);
+                var model = new CaveResource();
+                model.Hydrate(item);
+                result.Add(model);
             }
             return result;
         }
@@ -130,12 +130,12 @@ namespace Z1M1.Games.Zelda
         public static List<DungeonRoomLogic> LoadDungeonRoomLogic()
         {
             List<DungeonRoomLogic> result = new List<DungeonRoomLogic>();
-            var downloadStream = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.DungeonRoomLogic.xml");
-            foreach (var item in downloadStream.Elements("Room"))
+            var xml = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.DungeonRoomLogic.xml");
+            foreach (var item in xml.Elements("Room"))
             {
-                var srt = new DungeonRoomLogic();
-                srt.Hydrate(item);
-                result.Add(srt);
+                var model = new DungeonRoomLogic();
+                model.Hydrate(item);
+                result.Add(model);
             }
             return result;
         }
@@ -143,12 +143,12 @@ namespace Z1M1.Games.Zelda
         public static List<RoomDefResource> LoadRoomDefs()
         {
             List<RoomDefResource> result = new List<RoomDefResource>();
-            var downloadStream = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.OverworldRooms.xml");
-            foreach (var item in downloadStream.Elements("Room"))
+            var xml = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.OverworldRooms.xml");
+            foreach (var item in xml.Elements("Room"))
             {
-                var srt = new RoomDefResource();
-                srt.Hydrate(item);
-                result.Add(srt);
+                var model = new RoomDefResource();
+                model.Hydrate(item);
+                result.Add(model);
             }
             return result;
         }
@@ -156,12 +156,12 @@ namespace Z1M1.Games.Zelda
         public static List<ScreenResource> LoadScreens()
         {
             List<ScreenResource> result = new List<ScreenResource>();
-            var downloadStream = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.Screens.xml");
-            foreach (var item in downloadStream.Elements("Screen"))
+            var xml = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.Screens.xml");
+            foreach (var item in xml.Elements("Screen"))
             {
-                var srt = new ScreenResource();
-                srt.Hydrate(item);
-                result.Add(srt);
+                var model = new ScreenResource();
+                model.Hydrate(item);
+                result.Add(model);
             }
             return result;
         }
@@ -169,12 +169,12 @@ namespace Z1M1.Games.Zelda
         public static List<ItemTemplate> LoadItemTemplates()
         {
             List<ItemTemplate> result = new List<ItemTemplate>();
-            var downloadStream = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.ItemTemplates.xml");
-            foreach (var item in downloadStream.Elements("Template"))
+            var xml = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.ItemTemplates.xml");
+            foreach (var item in xml.Elements("Template"))
             {
-                var srt = new ItemTemplate();
-                srt.Hydrate(item);
-                result.Add(srt);
+                var model = new ItemTemplate();
+                model.Hydrate(item);
+                result.Add(model);
             }
             return result;
         }
@@ -182,12 +182,12 @@ namespace Z1M1.Games.Zelda
         public static List<MessageResource> LoadMessageResources()
         {
             List<MessageResource> result = new List<MessageResource>();
-            var downloadStream = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.Messages.xml");
-            foreach (var item in downloadStream.Elements("Message"))
+            var xml = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.Messages.xml");
+            foreach (var item in xml.Elements("Message"))
             {
-                var srt = new MessageResource();
-                srt.Hydrate(item);
-                result.Add(srt);
+                var model = new MessageResource();
+                model.Hydrate(item);
+                result.Add(model);
             }
             return result;
         }
@@ -197,12 +197,12 @@ namespace Z1M1.Games.Zelda
             List<TileSwapInfo> result = new List<TileSwapInfo>();
             // The skin type is spliced into the resource name, so it must name an embedded Skins
             // file exactly.
-            var downloadStream = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.Skins." + type + ".xml");
-            foreach (var item in downloadStream.Elements("EnemySkin"))
+            var xml = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.Skins." + type + ".xml");
+            foreach (var item in xml.Elements("EnemySkin"))
             {
-                var srt = new TileSwapInfo();
-                srt.Hydrate(item);
-                result.Add(srt);
+                var model = new TileSwapInfo();
+                model.Hydrate(item);
+                result.Add(model);
             }
             return result;
         }
@@ -210,12 +210,12 @@ namespace Z1M1.Games.Zelda
         public static ItemGraphic[] LoadItemGraphics()
         {
             List<ItemGraphic> result = new List<ItemGraphic>();
-            var downloadStream = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.ItemGraphics.xml");
-            foreach (var item in downloadStream.Elements("Graphic"))
+            var xml = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.ItemGraphics.xml");
+            foreach (var item in xml.Elements("Graphic"))
             {
-                var srt = new ItemGraphic();
-                srt.Hydrate(item);
-                result.Add(srt);
+                var model = new ItemGraphic();
+                model.Hydrate(item);
+                result.Add(model);
             }
             // Returned as an array, so the order of Graphic elements in the file sets each
             // graphic's index.
@@ -228,12 +228,12 @@ namespace Z1M1.Games.Zelda
         public static ItemGraphic[] LoadProgItemGraphics()
         {
             List<ItemGraphic> result = new List<ItemGraphic>();
-            var downloadStream = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.ItemGraphicsProgs.xml");
-            foreach (var item in downloadStream.Elements("Graphic"))
+            var xml = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Resources.ItemGraphicsProgs.xml");
+            foreach (var item in xml.Elements("Graphic"))
             {
-                var srt = new ItemGraphic();
-                srt.Hydrate(item);
-                result.Add(srt);
+                var model = new ItemGraphic();
+                model.Hydrate(item);
+                result.Add(model);
             }
             return result.ToArray();
         }
