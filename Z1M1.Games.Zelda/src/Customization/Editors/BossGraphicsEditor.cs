@@ -36,8 +36,8 @@ namespace Z1M1.Games.Zelda.Customization.Editors
             // The preview layout is read from an embedded resource once per control and reused for
             // every sprite set.
             _bossesEntityDef = new PreviewDef();
-            var bossesPreviewDef = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Customization.Resources.BossesPreviewDef.xml");
-            _bossesEntityDef.Hydrate(bossesPreviewDef);
+            var xml = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Customization.Resources.BossesPreviewDef.xml");
+            _bossesEntityDef.Hydrate(xml);
         }
 
         public void SetData(ICustomizationData data)
@@ -84,13 +84,13 @@ namespace Z1M1.Games.Zelda.Customization.Editors
 
             if (!string.IsNullOrEmpty(_editorData.CustomSpriteSet))
             {
-                var assetWasFound = _bossesAssetFiles.FirstOrDefault(f => f.Filename == _editorData.CustomSpriteSet);
-                if (assetWasFound != null)
+                var file = _bossesAssetFiles.FirstOrDefault(f => f.Filename == _editorData.CustomSpriteSet);
+                if (file != null)
                 {
                     // Checking first shows the list. Selecting then fires SelectedIndexChanged,
                     // which loads the asset and builds the preview.
                     checkBoxUseCustomSprite.Checked = true;
-                    comboSpriteSets.SelectedItem = assetWasFound;
+                    comboSpriteSets.SelectedItem = file;
                 }
             }
         }

@@ -36,8 +36,8 @@ namespace Z1M1.Games.Zelda.Customization.Editors
             // The preview layout is read from an embedded resource once per control and reused for
             // every sprite set.
             _itemsEntityDef = new PreviewDef();
-            var itemsPreviewDef = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Customization.Resources.ItemsPreviewDef.xml");
-            _itemsEntityDef.Hydrate(itemsPreviewDef);
+            var xml = ResourceClient.ReadAsXml("Z1M1.Games.Zelda.Customization.Resources.ItemsPreviewDef.xml");
+            _itemsEntityDef.Hydrate(xml);
         }
 
         public void SetData(ICustomizationData data)
@@ -84,13 +84,13 @@ namespace Z1M1.Games.Zelda.Customization.Editors
 
             if (!string.IsNullOrEmpty(_editorData.CustomSpriteSet))
             {
-                var assetWasFound = _itemsAssetFiles.FirstOrDefault(f => f.Filename == _editorData.CustomSpriteSet);
-                if (assetWasFound != null)
+                var file = _itemsAssetFiles.FirstOrDefault(f => f.Filename == _editorData.CustomSpriteSet);
+                if (file != null)
                 {
                     // Checking first shows the list. Selecting then fires SelectedIndexChanged,
                     // which loads the asset and builds the preview.
                     checkBoxUseCustomSprite.Checked = true;
-                    comboSpriteSets.SelectedItem = assetWasFound;
+                    comboSpriteSets.SelectedItem = file;
                 }
             }
         }

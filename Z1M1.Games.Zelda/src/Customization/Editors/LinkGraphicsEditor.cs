@@ -101,9 +101,9 @@ namespace Z1M1.Games.Zelda.Customization.Editors
             }
 
             _linkAssetFiles = AssetClient.GetAssetFileInfos(typeof(LinkAsset));
-            foreach (var filename in _linkAssetFiles)
+            foreach (var file in _linkAssetFiles)
             {
-                chooserSpriteSet.AddAsset(filename);
+                chooserSpriteSet.AddAsset(file);
             }
 
             // A saved sprite set is restored only if its file is still among the available assets;
