@@ -59,11 +59,11 @@ namespace Z1M1.Games.Zelda
 					setNum += 2;
 				}
 
-				bool loopBack = false;
+				bool placed = false;
 				// A level that fails placement is rebuilt from scratch with a new shuffle; this
 				// loops until one pass succeeds, so impossible rules would hang here.
-				while (!loopBack) {
-					loopBack = RandomizeDungeonEnemiesForLevel(levelChar, layout, roomSets[setNum]);
+				while (!placed) {
+					placed = RandomizeDungeonEnemiesForLevel(levelChar, layout, roomSets[setNum]);
 				}
 			}
 		}
