@@ -43,8 +43,8 @@ namespace Z1M1.Games.Zelda
 				// redrawn, the brightness row is kept.
 				while (main[1] == basement[1])
 				{
-					var High = basement[1] & 0xf0;
-					main[1] = (byte)(High + _rng.GetRandomInt(0x1, 0xd)); //0x01-0x0d for main rooms we don't want unusual colors like 0xe or 0xf
+					var high = basement[1] & 0xf0;
+					main[1] = (byte)(high + _rng.GetRandomInt(0x1, 0xd)); //0x01-0x0d for main rooms we don't want unusual colors like 0xe or 0xf
 				}
 
 				var darkmain = CreateDarkerPalette(main);
@@ -101,14 +101,14 @@ namespace Z1M1.Games.Zelda
 		/// 0x0f,0x05,0x15,0x25. A true argument only enables the one-row-brighter variant, taken on
 		/// a coin flip.
 		/// </summary>
-		public byte[] MakePalette(bool basement)
+		public byte[] MakePalette(bool allowBrighter)
 		{
 			// Hue 0 is the grey column and is handled separately.
 			var color = _rng.GetRandomInt(13);
 			int col1, col2, col3;
 			if (color == 0)
 			{
-				if ((_rng.GetRandomBool()) & basement)
+				if ((_rng.GetRandomBool()) & allowBrighter)
 				{
 					col1 = 0x2D;
 					col2 = 0x00;
@@ -123,7 +123,7 @@ namespace Z1M1.Games.Zelda
 			}
 			else
 			{
-				if ((_rng.GetRandomBool()) & basement)
+				if ((_rng.GetRandomBool()) & allowBrighter)
 				{
 					col1 = 0x10 + color;
 					col2 = 0x20 + color;
@@ -136,15 +136,13 @@ namespace Z1M1.Games.Zelda
 					col3 = 0x20 + color;
 				}
 			}
-			var palette = new byte[] { 0x0f, (byte)col1, (byte)col2, (byte)col3 };
-			return palette;
+			return new byte[] { 0x0f, (byte)col1, (byte)col2, (byte)col3 };
 		}
 
 		static byte[] CreateDarkerPalette(byte[] pal)
 		{
 			// Each colour one step darker; slot 0 becomes 0x00 here instead of 0x0f.
-			var fade = new byte[] { 0x00, (byte)NesPalette.GetOneDarker(pal[1]), (byte)NesPalette.GetOneDarker(pal[2]), (byte)NesPalette.GetOneDarker(pal[3]) };
-			return fade;
+			return new byte[] { 0x00, (byte)NesPalette.GetOneDarker(pal[1]), (byte)NesPalette.GetOneDarker(pal[2]), (byte)NesPalette.GetOneDarker(pal[3]) };
 		}
 	}
 }
