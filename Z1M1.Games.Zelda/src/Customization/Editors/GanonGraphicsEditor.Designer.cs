@@ -107,7 +107,7 @@ namespace Z1M1.Games.Zelda.Customization.Editors
             this.checkBoxUseCustomSprite.TabIndex = 6;
             this.checkBoxUseCustomSprite.Text = "Use Custom Sprite";
             this.checkBoxUseCustomSprite.UseVisualStyleBackColor = true;
-            this.checkBoxUseCustomSprite.CheckedChanged += new System.EventHandler(this.checkBoxApplySprite_CheckedChanged);
+            this.checkBoxUseCustomSprite.CheckedChanged += new System.EventHandler(this.checkBoxUseCustomSprite_CheckedChanged);
             // 
             // layoutPanel
             // 

@@ -153,7 +153,7 @@ namespace Z1M1.Games.Zelda.Customization.Editors
             }
         }
 
-        private void checkBoxApplySprite_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxUseCustomSprite_CheckedChanged(object sender, EventArgs e)
         {
             if (!checkBoxUseCustomSprite.Checked)
             {

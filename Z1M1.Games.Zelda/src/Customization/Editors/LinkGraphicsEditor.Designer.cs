@@ -117,7 +117,7 @@ namespace Z1M1.Games.Zelda.Customization.Editors
             this.checkBoxUseCustomSprite.TabIndex = 6;
             this.checkBoxUseCustomSprite.Text = "Use Custom Sprite";
             this.checkBoxUseCustomSprite.UseVisualStyleBackColor = true;
-            this.checkBoxUseCustomSprite.CheckedChanged += new System.EventHandler(this.checkBoxApplySprite_CheckedChanged);
+            this.checkBoxUseCustomSprite.CheckedChanged += new System.EventHandler(this.checkBoxUseCustomSprite_CheckedChanged);
             // 
             // layoutPanel
             // 
@@ -146,7 +146,7 @@ namespace Z1M1.Games.Zelda.Customization.Editors
             this.chooserSpriteSet.Size = new System.Drawing.Size(296, 48);
             this.chooserSpriteSet.TabIndex = 14;
             this.chooserSpriteSet.Visible = false;
-            this.chooserSpriteSet.SelectedAssetChanged += comboSpriteSets_SelectedIndexChanged;
+            this.chooserSpriteSet.SelectedAssetChanged += chooserSpriteSet_SelectedAssetChanged;
             // 
             // labelCredit
             // 

@@ -143,7 +143,7 @@ namespace Z1M1.Games.Zelda.Customization.Editors
         /// Unchecking clears the selection so GetData no longer saves a sprite set, and the
         /// chooser's change handler clears the credit and preview.
         /// </summary>
-        private void checkBoxApplySprite_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxUseCustomSprite_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxUseCustomSprite.Checked)
             {
@@ -164,7 +164,7 @@ namespace Z1M1.Games.Zelda.Customization.Editors
         /// Only a LinkAsset replaces the current asset and credit; any other loaded type leaves
         /// both as they were.
         /// </summary>
-        private void comboSpriteSets_SelectedIndexChanged(object sender, EventArgs e)
+        private void chooserSpriteSet_SelectedAssetChanged(object sender, EventArgs e)
         {
             if (chooserSpriteSet.SelectedAsset != null)
             {

@@ -41,7 +41,7 @@ namespace Z1M1.Games.Zelda.Customization.Editors
             this.checkBoxCustomSpritePalettes.TabIndex = 0;
             this.checkBoxCustomSpritePalettes.Text = "Customize Sprite Palettes";
             this.checkBoxCustomSpritePalettes.UseVisualStyleBackColor = true;
-            this.checkBoxCustomSpritePalettes.CheckedChanged += new System.EventHandler(this.checkBoxUseCustomSprite_CheckedChanged);
+            this.checkBoxCustomSpritePalettes.CheckedChanged += new System.EventHandler(this.checkBoxCustomSpritePalettes_CheckedChanged);
             // 
             // layoutPanel
             // 

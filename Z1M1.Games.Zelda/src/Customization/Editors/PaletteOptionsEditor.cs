@@ -34,7 +34,7 @@ namespace Z1M1.Games.Zelda.Customization.Editors
         {
         }
 
-        private void checkBoxUseCustomSprite_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxCustomSpritePalettes_CheckedChanged(object sender, EventArgs e)
         {
         }
     }
