@@ -197,8 +197,8 @@ namespace FenvoNix.RomEditing.Zelda
                         // The low six bits of the first room byte choose the record type: values
                         // 0x3E and 0x3F mark a basement, which reads the three preceding tables
                         // differently.
-                        var ydata = bytes[100496 + offset] & 0x3F;
-                        if (ydata < 0x3E)
+                        var screenNum = bytes[100496 + offset] & 0x3F;
+                        if (screenNum < 0x3E)
                         {
                             var dr = new DungeonRoom();
                             dr.Load(offset, bytes);
@@ -530,18 +530,18 @@ namespace FenvoNix.RomEditing.Zelda
             {
                 dd[i].Save(i, bytes);
             }
-            var dqdi = GetSecondQuestDungeonInfo();
+            var sqdi = GetSecondQuestDungeonInfo();
             // Each info block writes back to the address recorded at load, so Save before
             // LoadFromRom writes at offset 0.
-            dqdi[0].Save(bytes);
-            dqdi[1].Save(bytes);
-            dqdi[2].Save(bytes);
-            dqdi[3].Save(bytes);
-            dqdi[4].Save(bytes);
-            dqdi[5].Save(bytes);
-            dqdi[6].Save(bytes);
-            dqdi[7].Save(bytes);
-            dqdi[8].Save(bytes);
+            sqdi[0].Save(bytes);
+            sqdi[1].Save(bytes);
+            sqdi[2].Save(bytes);
+            sqdi[3].Save(bytes);
+            sqdi[4].Save(bytes);
+            sqdi[5].Save(bytes);
+            sqdi[6].Save(bytes);
+            sqdi[7].Save(bytes);
+            sqdi[8].Save(bytes);
 
             _enemyData.Save(bytes);
             _weaponDamages.Save(bytes);

@@ -53,9 +53,9 @@ namespace FenvoNix.RomEditing.Zelda.Models
             {
                 // Clamped to one byte, then nibbles swapped back to match the load; 18 saves as
                 // 0x21.
-                var v = Math.Min(Math.Max(EnemyDmgs[i], 0), 255);
-                int lo = v & 0x0f;
-                int hi = v / 16;
+                var damage = Math.Min(Math.Max(EnemyDmgs[i], 0), 255);
+                int lo = damage & 0x0f;
+                int hi = damage / 16;
                 bytes[29387 + i] = (byte) (16 * lo + hi);
             }
 
