@@ -68,9 +68,9 @@ namespace FenvoNix.RomEditing.Metroid
                 int tilesetPhysicalAddr = tilesetBank * 0x4000 + tilesetAddr - 0x8000 + 0x10;
 
                 // The 16-bit value is divided by 0x10, so 0x0140 yields 0x14.
-                int blockGfxBank = (romBytes[romAddr + 5] + 0x100 * romBytes[romAddr + 6]) / 0x10;
+                int numTiles = (romBytes[romAddr + 5] + 0x100 * romBytes[romAddr + 6]) / 0x10;
 
-                var tileSet = new TileSet(tilesetPhysicalAddr, blockGfxBank);
+                var tileSet = new TileSet(tilesetPhysicalAddr, numTiles);
                 tileSet.Load(romBytes);
 
                 _tileSets[i] = tileSet;
