@@ -127,21 +127,21 @@ namespace FenvoNix.RomEditing.Metroid.Models
 
         void LoadDoor(int addr, byte[] bytes)
         {
-            var o = new RoomDoor();
-            o.Door = bytes[addr];
-            o.Data = bytes[addr + 1];
-            RoomDoors.Add(o);
+            var door = new RoomDoor();
+            door.Door = bytes[addr];
+            door.Data = bytes[addr + 1];
+            RoomDoors.Add(door);
         }
 
         void LoadEnemy(int addr, byte[] bytes)
         {
-            var o = new RoomEnemy();
-            o.Num = bytes[addr];
-            o.Type = bytes[addr + 1];
+            var enemy = new RoomEnemy();
+            enemy.Num = bytes[addr];
+            enemy.Type = bytes[addr + 1];
             byte b1 = bytes[addr + 2];
-            o.Y = (byte)(b1 / 0x10);
-            o.X = (byte)(b1 % 0x10);
-            RoomEnemies.Add(o);
+            enemy.Y = (byte)(b1 / 0x10);
+            enemy.X = (byte)(b1 % 0x10);
+            RoomEnemies.Add(enemy);
         }
 
         void SaveObject(int addr, byte[] bytes, RoomObject obj)
@@ -153,17 +153,17 @@ namespace FenvoNix.RomEditing.Metroid.Models
             bytes[addr + 2] = obj.Pal;
         }
 
-        void SaveDoor(int addr, byte[] bytes, RoomDoor obj)
+        void SaveDoor(int addr, byte[] bytes, RoomDoor door)
         {
-            bytes[addr] = obj.Door;
-            bytes[addr + 1] = obj.Data;
+            bytes[addr] = door.Door;
+            bytes[addr + 1] = door.Data;
         }
 
-        void SaveEnemy(int addr, byte[] bytes, RoomEnemy obj)
+        void SaveEnemy(int addr, byte[] bytes, RoomEnemy enemy)
         {
-            bytes[addr] = obj.Num;
-            bytes[addr + 1] = obj.Type;
-            bytes[addr + 2] = (byte)(0x10 * obj.Y + obj.X);
+            bytes[addr] = enemy.Num;
+            bytes[addr + 1] = enemy.Type;
+            bytes[addr + 2] = (byte)(0x10 * enemy.Y + enemy.X);
         }
     }
 }

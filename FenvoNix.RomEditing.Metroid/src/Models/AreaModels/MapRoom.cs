@@ -105,14 +105,14 @@ public class MapRoom
         {
             bytes[addr] = 0xfd;
             addr++;
-            foreach (var obj in this.RoomDoors)
+            foreach (var door in this.RoomDoors)
             {
-                this.SaveDoor(addr, bytes, obj);
+                this.SaveDoor(addr, bytes, door);
                 addr += 2;
             }
-            foreach (var obj in this.RoomEnemies)
+            foreach (var enemy in this.RoomEnemies)
             {
-                this.SaveEnemy(addr, bytes, obj);
+                this.SaveEnemy(addr, bytes, enemy);
                 addr += 3;
             }
         }
@@ -133,20 +133,20 @@ public class MapRoom
     }
     private void LoadDoor(int addr, byte[] bytes)
     {
-        RoomDoor obj = new RoomDoor();
-        obj.Door = bytes[addr];
-        obj.Data = bytes[addr + 1];
-        this.RoomDoors.Add(obj);
+        RoomDoor door = new RoomDoor();
+        door.Door = bytes[addr];
+        door.Data = bytes[addr + 1];
+        this.RoomDoors.Add(door);
     }
     private void LoadEnemy(int addr, byte[] bytes)
     {
-        RoomEnemy obj = new RoomEnemy();
-        obj.Num = bytes[addr];
-        obj.Type = bytes[addr + 1];
+        RoomEnemy enemy = new RoomEnemy();
+        enemy.Num = bytes[addr];
+        enemy.Type = bytes[addr + 1];
         var pos=bytes[addr + 2];
-        obj.Y = (byte)(pos / 16);
-        obj.X = (byte)(pos % 16);
-        this.RoomEnemies.Add(obj);
+        enemy.Y = (byte)(pos / 16);
+        enemy.X = (byte)(pos % 16);
+        this.RoomEnemies.Add(enemy);
     }
     private void SaveObject(int addr, byte[] bytes, RoomObject obj)
     {
@@ -155,15 +155,15 @@ public class MapRoom
         bytes[addr + 1] = obj.Obj;
         bytes[addr + 2] = obj.Pal;
     }
-    private void SaveDoor(int addr, byte[] bytes, RoomDoor obj)
+    private void SaveDoor(int addr, byte[] bytes, RoomDoor door)
     {
-        bytes[addr] = obj.Door;
-        bytes[addr + 1] = obj.Data;
+        bytes[addr] = door.Door;
+        bytes[addr + 1] = door.Data;
     }
-    private void SaveEnemy(int addr, byte[] bytes, RoomEnemy obj)
+    private void SaveEnemy(int addr, byte[] bytes, RoomEnemy enemy)
     {
-        bytes[addr] = obj.Num;
-        bytes[addr + 1] = obj.Type;
-        bytes[addr + 2] = (byte)(16 * obj.Y + obj.X);
+        bytes[addr] = enemy.Num;
+        bytes[addr + 1] = enemy.Type;
+        bytes[addr + 2] = (byte)(16 * enemy.Y + enemy.X);
     }
 }
