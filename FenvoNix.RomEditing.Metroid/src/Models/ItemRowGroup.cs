@@ -1,11 +1,12 @@
 using System;
+using System.Collections.Generic;
 
 namespace FenvoNix.RomEditing.Metroid.Models
 {
 
     public class ItemRowGroup
     {
-        public System.Collections.Generic.List<ItemRowItem> Items { get; private set; } = new System.Collections.Generic.List<ItemRowItem>();
+        public List<ItemRowItem> Items { get; private set; } = new List<ItemRowItem>();
 
         public Byte X { get; set; }
         public Byte Next { get; private set; }
@@ -16,9 +17,9 @@ namespace FenvoNix.RomEditing.Metroid.Models
             // takes 3 + 6 = 9 bytes.
             var result = 3;
 
-            foreach (var itemrow in this.Items)
+            foreach (var item in this.Items)
             {
-                result += itemrow.GetByteLength();
+                result += item.GetByteLength();
             }
 
             return result;
@@ -41,7 +42,7 @@ namespace FenvoNix.RomEditing.Metroid.Models
                 }
                 else
                 {
-                    var item = new FenvoNix.RomEditing.Metroid.Models.ItemRowItem();
+                    var item = new ItemRowItem();
                     item.Load(addr, bytes);
                     this.Items.Add(item);
                     addr += item.GetByteLength();
