@@ -105,7 +105,7 @@ namespace ELLEDEX.RomStudio.Modules.Zelda
             this.buttonImportFromROM.TabIndex = 10;
             this.buttonImportFromROM.Text = "Import from ROM...";
             this.buttonImportFromROM.UseVisualStyleBackColor = true;
-            this.buttonImportFromROM.Click += new System.EventHandler(this.importButtons1_ImportFromRomClicked);
+            this.buttonImportFromROM.Click += new System.EventHandler(this.buttonImportFromROM_Click);
             //
             // themePaletteRow1
             //
@@ -181,7 +181,7 @@ namespace ELLEDEX.RomStudio.Modules.Zelda
             this.buttonPatchROM.TabIndex = 9;
             this.buttonPatchROM.Text = "Patch ROM...";
             this.buttonPatchROM.UseVisualStyleBackColor = true;
-            this.buttonPatchROM.Click += new System.EventHandler(this.exportButtons1_ExportToRomClicked);
+            this.buttonPatchROM.Click += new System.EventHandler(this.buttonPatchROM_Click);
             //
             // OverworldColorThemeEditor
             //

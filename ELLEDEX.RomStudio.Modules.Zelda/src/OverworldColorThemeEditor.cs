@@ -46,14 +46,14 @@ namespace ELLEDEX.RomStudio.Modules.Zelda
         /// After an import the rows are refreshed from the asset, replacing any edits made in the
         /// dialog.
         /// </summary>
-        private void importButtons1_ImportFromRomClicked(object sender, System.EventArgs e)
+        private void buttonImportFromROM_Click(object sender, System.EventArgs e)
         {
             HandleImportFromRom(_asset);
             UpdateControls();
             UpdatePreviewBitmap();
         }
 
-        private void exportButtons1_ExportToRomClicked(object sender, System.EventArgs e)
+        private void buttonPatchROM_Click(object sender, System.EventArgs e)
         {
             HandleExportToRom(_asset);
         }
