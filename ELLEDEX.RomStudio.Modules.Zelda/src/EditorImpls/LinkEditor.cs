@@ -255,7 +255,6 @@ namespace ELLEDEX.RomStudio.Modules.Zelda.EditorImpls
                     var zeldaEditor = new ZeldaEditor();
                     zeldaEditor.LoadFromRom(sourceFile);
 
-                    var tileMap = ResourceFactory.GetResource<TileMap>("Link.TileMap");
                     // Tiles and colours go into the editor loaded from the source image. PatchRom
                     // then writes the result to the target path, so the source file itself is not
                     // the one patched.
