@@ -81,10 +81,10 @@ namespace ELLEDEX.RomStudio.Modules.Zelda.EditorImpls
                 try
                 {
                     // Import the data.  Ignore the palette.
-                    Color[] p;
+                    Color[] palette;
                     // If the import throws, SetTileData is never called and the asset keeps its
                     // old tiles.
-                    _itemsAsset.SetTileData(TileDataClient.ImportTiles(ResourceFactory.GetResource<ImportDef>("Items.ImportDef"), dialog.FileName, out p));
+                    _itemsAsset.SetTileData(TileDataClient.ImportTiles(ResourceFactory.GetResource<ImportDef>("Items.ImportDef"), dialog.FileName, out palette));
                     UpdatePreviewBitmap();
                 }
                 catch (Exception ex)
