@@ -19,7 +19,7 @@ namespace ELLEDEX.RomStudio.Modules.Zelda.AssetImpls
 
         public EnemiesAsset() : base(ResourceFactory.GetResource<TileMap>("Enemies.TileMap"))
         {
-            _templatePal = new Color[] { Color.Black, Color.FromArgb(85, 85, 85), Color.FromArgb(170, 170, 170), Color.FromArgb(255, 255, 255) };
+            _templatePal = new Color[] { Color.Black, PaletteColors.DarkGray, PaletteColors.LightGray, PaletteColors.White };
             _importDef = ResourceFactory.GetResource<ImportDef>("Enemies.ImportDef");
         }
 

@@ -23,7 +23,7 @@ namespace ELLEDEX.RomStudio.Modules.Zelda.AssetImpls
 
         public GanonAsset() : base(ResourceFactory.GetResource<TileMap>("Ganon.TileMap"))
         {
-            _templatePal = new Color[] { Color.Black, Color.FromArgb(85, 85, 85), Color.FromArgb(170, 170, 170), Color.FromArgb(255, 255, 255) };
+            _templatePal = new Color[] { Color.Black, PaletteColors.DarkGray, PaletteColors.LightGray, PaletteColors.White };
             _importDef = ResourceFactory.GetResource<ImportDef>("Ganon.ImportDef");
         }
 

@@ -18,9 +18,9 @@ namespace ELLEDEX.RomStudio.Modules.Zelda.AssetImpls
 		{
 			_templatePal = new Color[4];
 			_templatePal[0] = Color.Black;
-			_templatePal[1] = Color.FromArgb(85, 85, 85);
-			_templatePal[2] = Color.FromArgb(170, 170, 170);
-			_templatePal[3] = Color.FromArgb(255, 255, 255);
+			_templatePal[1] = PaletteColors.DarkGray;
+			_templatePal[2] = PaletteColors.LightGray;
+			_templatePal[3] = PaletteColors.White;
 
 			_importDef = ResourceFactory.GetResource<ImportDef>("OverworldGfx.ImportDef");
 		}
