@@ -68,12 +68,12 @@ namespace ELLEDEX.RomStudio.Modules.Zelda.AssetImpls
 			TileDataClient.ApplyTiles(_tileDataArray, _tileMap.TileMappings.Where(m => usedTiles.Contains(m.Num)), editor);
 
 			//Additional stuff:
-			var owtables = (editor as ZeldaEditor).GetOverworldTileCodes();
+			var tileCodes = (editor as ZeldaEditor).GetOverworldTileCodes();
 			// Three overworld tile codes are set to fixed values on every write, even if the
 			// imported tiles did not change.
-			owtables[0x1E] = 0x50;
-			owtables[0x23] = 0x54;
-			owtables[0x25] = 0x58;
+			tileCodes[0x1E] = 0x50;
+			tileCodes[0x23] = 0x54;
+			tileCodes[0x25] = 0x58;
 		}
 	}
 }
