@@ -64,7 +64,7 @@ namespace ELLEDEX.RomStudio.Modules.Zelda.AssetImpls
 
             // Entry 0 of the template is skipped; only entries 1 to 3 become the three palette
             // colours.
-            var paletteOptions = new[]
+            var nesColors = new[]
             {
                 NesPalette.FindMatch(_templatePal[1]),
                 NesPalette.FindMatch(_templatePal[2]),
@@ -76,13 +76,13 @@ namespace ELLEDEX.RomStudio.Modules.Zelda.AssetImpls
             ColorPurpose3 = "Snout / Light";
 
             // An imported bitmap carries one palette, so both modes get the same three colours.
-            NormalColors[0] = paletteOptions[0];
-            NormalColors[1] = paletteOptions[1];
-            NormalColors[2] = paletteOptions[2];
+            NormalColors[0] = nesColors[0];
+            NormalColors[1] = nesColors[1];
+            NormalColors[2] = nesColors[2];
 
-            SecondColors[0] = paletteOptions[0];
-            SecondColors[1] = paletteOptions[1];
-            SecondColors[2] = paletteOptions[2];
+            SecondColors[0] = nesColors[0];
+            SecondColors[1] = nesColors[1];
+            SecondColors[2] = nesColors[2];
         }
 
         public override Bitmap Export()
