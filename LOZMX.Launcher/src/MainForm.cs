@@ -689,14 +689,14 @@ namespace LOZMX.Launcher
                     {
                         doc = XElement.Load(reader);
                     }
-                    var installedVersion = doc.Element("Version").Value;
-                    var installedPackage = doc.Element("Package").Value;
+                    var latestVersion = doc.Element("Version").Value;
+                    var latestPackage = doc.Element("Package").Value;
 
                     // Compare version numbers
-                    if (int.Parse(installedVersion) > int.Parse(currentVersion))
+                    if (int.Parse(latestVersion) > int.Parse(currentVersion))
                     {
                         // Download the package to a temp location
-                        var packageUrl = new Uri(installedPackage);
+                        var packageUrl = new Uri(latestPackage);
                         var downloadPath = Path.Combine(Path.GetTempPath(), filename);
 
                         using (var client = new WebClient())
@@ -719,7 +719,7 @@ namespace LOZMX.Launcher
                         }
 
                         // Mark the installed flag as successful
-                        File.WriteAllText(file, installedVersion.ToString());
+                        File.WriteAllText(file, latestVersion);
 
                         // Remove the leftover package from the temp folder
                         File.Delete(downloadPath);
