@@ -12,14 +12,14 @@ namespace LOZMX.Common
         /// is not part of this program, so asking for it fails; App.config sets obfuscation to
         /// disable.
         /// </summary>
-        public static void SaveObject(this IRandoConfig obj, string path, bool obfuscate)
+        public static void SaveObject(this IRandoConfig config, string path, bool obfuscate)
         {
             if (obfuscate)
             {
                 throw new NotSupportedException("Obfuscated script configs are not supported; set obfuscation to disable in the launcher's config file.");
             }
 
-            File.WriteAllText(path, JsonConvert.SerializeObject(obj, Formatting.Indented));
+            File.WriteAllText(path, JsonConvert.SerializeObject(config, Formatting.Indented));
         }
     }
 }
