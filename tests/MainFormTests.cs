@@ -95,33 +95,33 @@ namespace LOZMX.Tests
         [Fact]
         public void ViewApply_ShowsTheFlagStringAndAppliesAPastedOne()
         {
-            Menu("menuSettingsDefault_Click");
+            Menu("menuFlagsDefaults_Click");
             var defaults = Flags();
             string shown = null;
-            Menu("menuSettingsQuickFlags_Click", d => { shown = Find<TextBox>(d, "textFlags").Text; d.Close(); });
+            Menu("menuFlagsCurrent_Click", d => { shown = Find<TextBox>(d, "textFlags").Text; d.Close(); });
             Assert.Equal("ZM-" + defaults, shown);
 
-            Menu("menuSettingsRandomize_Click");
+            Menu("menuFlagsRandomize_Click");
             Assert.NotEqual(defaults, Flags());
-            Menu("menuSettingsQuickFlags_Click", Paste(shown));
+            Menu("menuFlagsCurrent_Click", Paste(shown));
             Assert.Equal(defaults, Flags());
         }
 
         [Fact]
         public void BlindFlagset_GeneratedThenAppliedHiddenThenUnapplied()
         {
-            Menu("menuSettingsRandomize_Click");
+            Menu("menuFlagsRandomize_Click");
             var blindValues = Flags();
             string blind = null;
             Menu("menuFlagsGenerateBlind_Click", d => { blind = Find<TextBox>(d, "textFlags").Text; d.Close(); });
             Assert.Equal("ZM!-" + blindValues, blind);
 
-            Menu("menuSettingsDefault_Click");
+            Menu("menuFlagsDefaults_Click");
             var prior = Flags();
             Assert.NotEqual(prior, blindValues);
 
             // Plain View/Apply refuses a blind string, whose values it would show
-            Menu("menuSettingsQuickFlags_Click", Paste(blind), message => message.Close());
+            Menu("menuFlagsCurrent_Click", Paste(blind), message => message.Close());
             Assert.Equal(prior, Flags());
 
             Menu("menuFlagsApplyBlind_Click", Paste(blind));
@@ -139,7 +139,7 @@ namespace LOZMX.Tests
         public void SavedFlagset_IsListedByTheLibraryAndApplied()
         {
             FlagsetClient.FlagsetsFolder = Directory.CreateDirectory(_folder).FullName;
-            Menu("menuSettingsRandomize_Click");
+            Menu("menuFlagsRandomize_Click");
             var saved = Flags();
 
             // An empty name is refused with a message, then the named flagset is saved
@@ -154,7 +154,7 @@ namespace LOZMX.Tests
                 },
                 message => message.Close());
 
-            Menu("menuSettingsDefault_Click");
+            Menu("menuFlagsDefaults_Click");
             Assert.NotEqual(saved, Flags());
             string desc = null;
             Menu("menuFlagsManage_Click", d =>
@@ -171,7 +171,7 @@ namespace LOZMX.Tests
         [Fact]
         public void RandomBox_TickedOrUnticked_SavesTheSettingAtOnce()
         {
-            Menu("menuSettingsDefault_Click");
+            Menu("menuFlagsDefaults_Click");
             var editors = (Dictionary<string, ItemEditor>)_main.GetType().GetField("_editorsDic", Members).GetValue(_main);
             foreach (var key in new[] { "can_get_all_items", "routing_mode", "quest_items_per_area" })
             {

@@ -161,7 +161,7 @@ namespace LOZMX.Launcher
             this.menuFlagsCurrent.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F)));
             this.menuFlagsCurrent.Size = new System.Drawing.Size(224, 22);
             this.menuFlagsCurrent.Text = "&View/Apply Flagset...";
-            this.menuFlagsCurrent.Click += new System.EventHandler(this.menuSettingsQuickFlags_Click);
+            this.menuFlagsCurrent.Click += new System.EventHandler(this.menuFlagsCurrent_Click);
             // 
             // toolStripSeparator3
             // 
@@ -201,7 +201,7 @@ namespace LOZMX.Launcher
             this.menuFlagsDefaults.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D)));
             this.menuFlagsDefaults.Size = new System.Drawing.Size(224, 22);
             this.menuFlagsDefaults.Text = "&Defaults";
-            this.menuFlagsDefaults.Click += new System.EventHandler(this.menuSettingsDefault_Click);
+            this.menuFlagsDefaults.Click += new System.EventHandler(this.menuFlagsDefaults_Click);
             // 
             // menuFlagsRandomize
             // 
@@ -209,7 +209,7 @@ namespace LOZMX.Launcher
             this.menuFlagsRandomize.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R)));
             this.menuFlagsRandomize.Size = new System.Drawing.Size(224, 22);
             this.menuFlagsRandomize.Text = "&Randomize All";
-            this.menuFlagsRandomize.Click += new System.EventHandler(this.menuSettingsRandomize_Click);
+            this.menuFlagsRandomize.Click += new System.EventHandler(this.menuFlagsRandomize_Click);
             // 
             // toolStripSeparator6
             // 

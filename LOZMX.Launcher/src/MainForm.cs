@@ -177,7 +177,7 @@ namespace LOZMX.Launcher
         }
 
 
-        private void menuSettingsQuickFlags_Click(Object sender, EventArgs e)
+        private void menuFlagsCurrent_Click(Object sender, EventArgs e)
         {
             // Commit editors first
             CommitEditors();
@@ -297,7 +297,7 @@ namespace LOZMX.Launcher
             _blindFlagsApplied = false;
         }
 
-        private void menuSettingsDefault_Click(Object sender, EventArgs e)
+        private void menuFlagsDefaults_Click(Object sender, EventArgs e)
         {
             SetEditorsToDefault(null);
             BlindEditors(blind: false);
@@ -306,7 +306,7 @@ namespace LOZMX.Launcher
             this.menuFlagsGenerateBlind.Enabled = true;
         }
 
-        private void menuSettingsRandomize_Click(Object sender, EventArgs e)
+        private void menuFlagsRandomize_Click(Object sender, EventArgs e)
         {
             SetEditorsToRandomVals(null);
             BlindEditors(blind: false);
