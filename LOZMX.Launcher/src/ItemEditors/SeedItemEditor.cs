@@ -18,7 +18,7 @@ namespace LOZMX.Launcher.ItemEditors
         public override void LoadSetting()
         {
             // A null value shows as an empty box.
-            this.textBoxSeed.Text = ((string)_randoSetting.GetCurrentValue());
+            this.textBoxSeed.Text = (string)_randoSetting.GetCurrentValue();
         }
         public override void SaveSetting()
         {
