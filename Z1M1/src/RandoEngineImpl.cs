@@ -12,8 +12,6 @@ using Z1M1.Common.Models;
 using Z1M1.Games.Zelda;
 using Z1M1.Games.Metroid;
 
-using GameRandom = MGX.Common.RNG;
-
 namespace Z1M1
 {
     public class RandoEngineImpl : IRandoEngine, IRandoHost
@@ -126,8 +124,7 @@ namespace Z1M1
 
         public IEnumerable<ConditionInfo> GetConditions()
         {
-            var condList = new List<ConditionInfo>();
-            return condList;
+            return new List<ConditionInfo>();
         }
 
         public void SetConfiguration(Dictionary<string, string> configDic)
@@ -149,8 +146,8 @@ namespace Z1M1
         {
             // Seed and spoiler level are read without an RNG, so they stay fixed and are not
             // randomized.
-            _seedStr = (string)settingsDic["seed"].GetFinalValue((RNG)null);
-            _spoilersLevel = (int)settingsDic["spoiler_log_level"].GetFinalValue((RNG)null);
+            _seedStr = (string)settingsDic["seed"].GetFinalValue(null);
+            _spoilersLevel = (int)settingsDic["spoiler_log_level"].GetFinalValue(null);
 
             // An odd-length flag string gets a trailing space so its length is even. The padded
             // string is what gets hashed, so this changes the seed and the hash.
@@ -186,14 +183,14 @@ namespace Z1M1
         public string[] Validate()
         {
             var msgList = new List<string>();
-            int ct = 0;
+            int shuffledTypes = 0;
 
-            if (_rules.ShuffleQuest) ct++;
-            if (_rules.ShuffleEquip) ct++;
-            if (_rules.ShuffleUpgrade) ct++;
-            if (_rules.ShuffleOther) ct++;
+            if (_rules.ShuffleQuest) shuffledTypes++;
+            if (_rules.ShuffleEquip) shuffledTypes++;
+            if (_rules.ShuffleUpgrade) shuffledTypes++;
+            if (_rules.ShuffleOther) shuffledTypes++;
 
-            if (ct < 2)
+            if (shuffledTypes < 2)
             {
                 msgList.Add("Not enough item types being shuffled. Please ensure that at least two item types can be shuffled.");
             }
@@ -288,26 +285,26 @@ namespace Z1M1
                 .ToDictionary(g => g.Key, g => g.ToList());
 
             // Add extra items until every slot can be filled.
-            int gm = 0;
+            int moduleIndex = 0;
             // Extra items are requested one at a time, round-robin across modules, until items are
             // at least as many as slots. The loop never ends if a module returns no extras. An
             // empty module list makes the modulo divide by zero.
             while (_gameSlots.Count > _gameItems.Count)
             {
-                _gameItems.AddRange(modules[gm].GetExtraItems(1));
-                gm = (gm + 1) % modules.Count;
+                _gameItems.AddRange(modules[moduleIndex].GetExtraItems(1));
+                moduleIndex = (moduleIndex + 1) % modules.Count;
             }
 
             // Assign UIDs and populate the item dictionary.
-            int guid = 1000;
+            int uid = 1000;
 
             // UIDs start at "#1000" and follow list order, so they depend on the order modules
             // returned their items, not on the later shuffle.
             foreach (var item in _gameItems)
             {
-                item.UID = string.Format("#{0}", guid);
+                item.UID = string.Format("#{0}", uid);
                 _gameItemDic[item.UID] = item;
-                guid++;
+                uid++;
             }
 
             _shuffleRules = new()
@@ -329,12 +326,12 @@ namespace Z1M1
 
             // Perform the item placement...
             bool isValid = false;
-            int ptr = 0;
-            var isSwordsOnly = _settings.CanGetAllItems;
+            int attempts = 0;
+            var canGetAllItems = _settings.CanGetAllItems;
 
             // Up to 100 outer attempts, each running up to 100 inner placement tries, so there are
             // at most 10,000 placement passes before "no-solution" is thrown.
-            while (!isValid && ptr < 100)
+            while (!isValid && attempts < 100)
             {
                 // ...until we get something working.
                 if (PerformPlacement())
@@ -353,17 +350,16 @@ namespace Z1M1
 
                     // When CanGetAllItems is set, every item, not only the end goals, must be
                     // reachable for the placement to count.
-                    if (isValid && isSwordsOnly)
+                    if (isValid && canGetAllItems)
                     {
                         foreach (var gi in _gameItems)
                         {
-                            var sol = _arrangement.IsRequirementSolvable(gi.FullName);
-                            isValid &= sol;
+                            isValid &= _arrangement.IsRequirementSolvable(gi.FullName);
                             if (!isValid) break;
                         }
                     }
                 }
-                ptr++;
+                attempts++;
             }
 
             // Report if a solution wasn't found.
@@ -958,16 +954,16 @@ namespace Z1M1
 
             if (item.Class == "E")
             {
-                var eq = _equipItemsPerArea[slot.Area];
+                var equipCount = _equipItemsPerArea[slot.Area];
                 if (slot.Area == "0")
                 {
-                    if (eq == _settings.MaxEquipPerArea + 1)
+                    if (equipCount == _settings.MaxEquipPerArea + 1)
                     {
                         // Area 0 already has max number of equipment items
                         return false;
                     }
                 }
-                else if (eq == _settings.MaxEquipPerArea)
+                else if (equipCount == _settings.MaxEquipPerArea)
                 {
                     // Area already has max number of equipment items
                     return false;
@@ -1124,12 +1120,12 @@ namespace Z1M1
             exits.Remove(ex);
         }
 
-        private GameRandom CreateSeededRng()
+        private RNG CreateSeededRng()
         {
             var hashBytes = CreateHashBytes();
 
             // Build the seed out of hash bytes 3 to 6, with the highest bit of the highest byte turned off
-            return new GameRandom(((hashBytes[3] & 0x7F) << 24) + (hashBytes[4] << 16) + (hashBytes[5] << 8) + hashBytes[6]);
+            return new RNG(((hashBytes[3] & 0x7F) << 24) + (hashBytes[4] << 16) + (hashBytes[5] << 8) + hashBytes[6]);
         }
 
         private string CreateHashCode()
@@ -1152,8 +1148,7 @@ namespace Z1M1
 
             using (var md5 = MD5.Create())
             {
-                var hashBytes = md5.ComputeHash(bytes);
-                return hashBytes;
+                return md5.ComputeHash(bytes);
             }
         }
         #endregion
