@@ -31,8 +31,8 @@ namespace Z1M1.Common.Clients
                         info.Filename = assetFile;
                         // Type.GetType returns null for names it cannot resolve, and such files
                         // never match.
-                        info.AssetType = Type.GetType(xml.Attribute(XName.Get("Type")).Value);
-                        info.AssetName = xml.Attribute(XName.Get("Name")).Value;
+                        info.AssetType = Type.GetType(xml.Attribute("Type").Value);
+                        info.AssetName = xml.Attribute("Name").Value;
                         info.AssetCategory = xml.Attribute("Category")?.Value;
                         info.AssetOriginalBy = xml.Attribute("OriginalBy")?.Value;
                         info.AssetAdaptedBy = xml.Attribute("Creator")?.Value;
@@ -59,8 +59,7 @@ namespace Z1M1.Common.Clients
             // A missing file gives null rather than an exception.
             if (File.Exists(assetFilename))
             {
-                IAsset asset = AssetLoader.LoadAsset(assetFilename);
-                return asset;
+                return AssetLoader.LoadAsset(assetFilename);
             }
             return null;
         }

@@ -60,7 +60,7 @@ namespace Z1M1.Common.Clients
                 FlagsetFile info = new FlagsetFile()
                 {
                     Filename = filename,
-                    SchemaVersion = (int?)XmlUtil.ReadAttributeAsInt(xml, "SchemaVer") ?? 1,
+                    SchemaVersion = XmlUtil.ReadAttributeAsInt(xml, "SchemaVer") ?? 1,
                 };
 
                 // For other versions only Filename and SchemaVersion are filled, so callers must
@@ -114,14 +114,13 @@ namespace Z1M1.Common.Clients
             }
             if (xml.Name == "SharedFlagset")
             {
-                SharedFlagset fs = new SharedFlagset()
+                return new SharedFlagset()
                 {
                     Code = XmlUtil.ReadAttribute(xml, "Code"),
                     Mode = XmlUtil.ReadAttribute(xml, "Mode"),
                     IsBlind = XmlUtil.ReadAttributeAsBool(xml, "IsBlind") ?? false,
                     Flags = ParseFlags(xml.Element("Flags")),
                 };
-                return fs;
             }
 
             return null;
