@@ -23,10 +23,10 @@ namespace ELLEDEX.RomStudio.Modules.Metroid
             // later call retries the read.
             if (xml != null)
             {
-                var paletteMap = new T();
-                paletteMap.Hydrate(xml);
-                Loaded[name] = paletteMap;
-                return paletteMap;
+                var resource = new T();
+                resource.Hydrate(xml);
+                Loaded[name] = resource;
+                return resource;
             }
 
             return default(T);
