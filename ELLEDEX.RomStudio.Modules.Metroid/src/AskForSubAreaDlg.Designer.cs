@@ -42,7 +42,7 @@ namespace ELLEDEX.RomStudio.Modules.Metroid
 			this.buttonOption1.TabIndex = 0;
 			this.buttonOption1.Text = "A";
 			this.buttonOption1.UseVisualStyleBackColor = true;
-			this.buttonOption1.Click += new System.EventHandler(this.buttonNormal_Click);
+			this.buttonOption1.Click += new System.EventHandler(this.buttonOption1_Click);
 			// 
 			// buttonOption2
 			// 
@@ -52,7 +52,7 @@ namespace ELLEDEX.RomStudio.Modules.Metroid
 			this.buttonOption2.TabIndex = 1;
 			this.buttonOption2.Text = "B";
 			this.buttonOption2.UseVisualStyleBackColor = true;
-			this.buttonOption2.Click += new System.EventHandler(this.buttonSuitless_Click);
+			this.buttonOption2.Click += new System.EventHandler(this.buttonOption2_Click);
 			// 
 			// AskForSubAreaDlg
 			// 

@@ -22,14 +22,14 @@ namespace ELLEDEX.RomStudio.Modules.Metroid
 		/// </summary>
 		public int Option { get; set; }
 
-		private void buttonNormal_Click(object sender, EventArgs e)
+		private void buttonOption1_Click(object sender, EventArgs e)
 		{
 			this.Option = 1;
 			this.DialogResult = DialogResult.OK;
 			this.Close();
 		}
 
-		private void buttonSuitless_Click(object sender, EventArgs e)
+		private void buttonOption2_Click(object sender, EventArgs e)
 		{
 			this.Option = 2;
 			this.DialogResult = DialogResult.OK;
