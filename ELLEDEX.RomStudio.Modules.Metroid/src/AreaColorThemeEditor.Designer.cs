@@ -145,7 +145,7 @@ namespace ELLEDEX.RomStudio.Modules.Metroid
 			this.buttonImportFromROM.TabIndex = 10;
 			this.buttonImportFromROM.Text = "Import from ROM...";
 			this.buttonImportFromROM.UseVisualStyleBackColor = true;
-			this.buttonImportFromROM.Click += new System.EventHandler(this.importButtons1_ImportFromRomClicked);
+			this.buttonImportFromROM.Click += new System.EventHandler(this.buttonImportFromROM_Click);
 			// 
 			// themePaletteRow1
 			// 
@@ -221,7 +221,7 @@ namespace ELLEDEX.RomStudio.Modules.Metroid
 			this.buttonPatchROM.TabIndex = 9;
 			this.buttonPatchROM.Text = "Patch ROM...";
 			this.buttonPatchROM.UseVisualStyleBackColor = true;
-			this.buttonPatchROM.Click += new System.EventHandler(this.exportButtons1_ExportToRomClicked);
+			this.buttonPatchROM.Click += new System.EventHandler(this.buttonPatchROM_Click);
 			// 
 			// AreaColorThemeEditor
 			// 

@@ -75,7 +75,7 @@ namespace ELLEDEX.RomStudio.Modules.Metroid
 			this.EnableSaveButton();
 		}
 
-		private void importButtons1_ImportFromRomClicked(object sender, EventArgs e)
+		private void buttonImportFromROM_Click(object sender, EventArgs e)
 		{
 			// Rows are reloaded from the asset afterwards, replacing any edits not yet stored in
 			// it.
@@ -97,7 +97,7 @@ namespace ELLEDEX.RomStudio.Modules.Metroid
 			UpdatePreviewBitmap();
 		}
 
-		private void exportButtons1_ExportToRomClicked(object sender, EventArgs e)
+		private void buttonPatchROM_Click(object sender, EventArgs e)
 		{
 			this.HandleExportToRom(_asset);
 		}
