@@ -63,11 +63,11 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.EditorImpls
 			// after import keeps a name or creator that was typed but not yet validated.
 			UpdateAsset();
 			
-			OpenFileDialog saveDlg = new OpenFileDialog();
+			OpenFileDialog openDlg = new OpenFileDialog();
 			
-			saveDlg.Filter = "Image Files|*.bmp;*.png";
+			openDlg.Filter = "Image Files|*.bmp;*.png";
 			
-			if(saveDlg.ShowDialog() == DialogResult.OK)
+			if(openDlg.ShowDialog() == DialogResult.OK)
 			{
 				try
 				{
@@ -75,7 +75,7 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.EditorImpls
 					
 					TileData[] tileData = TileDataClient.ImportTiles(
 						ResourceFactory.GetResource<ImportDef>("Samus.ImportDef.Playing"), 
-						saveDlg.FileName,
+						openDlg.FileName,
 						out colors);
 					
 					// If a later step throws, the tiles stay replaced even though the colours and
@@ -126,16 +126,16 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.EditorImpls
 		{
 			UpdateAsset();
 			
-			OpenFileDialog saveDlg = new OpenFileDialog();
+			OpenFileDialog openDlg = new OpenFileDialog();
 			
-			saveDlg.Filter = "Metroid ROM File|*.nes";
+			openDlg.Filter = "Metroid ROM File|*.nes";
 			
-			if(saveDlg.ShowDialog() == DialogResult.OK)
+			if(openDlg.ShowDialog() == DialogResult.OK)
 			{
 				try
 				{
 					MetroidEditor metroidEditor = new MetroidEditor();
-					metroidEditor.LoadFromRom(saveDlg.FileName);
+					metroidEditor.LoadFromRom(openDlg.FileName);
 					
 					// The checkbox, not the asset, picks the tile map; both agree here only
 					// because UpdateAsset copied the checkbox above.
@@ -240,8 +240,8 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.EditorImpls
 			
 			// Spaces are removed from both parts; for example, "Some Creator" and "Red Suit" give
 			// "SomeCreator.RedSuit.Samus.asset".
-			string strCreator = ((IAsset)_samusAsset).Creator.Replace(" ", "");
-			string strName = ((IAsset)_samusAsset).Name.Replace(" ", "");
+			string strCreator = _samusAsset.Creator.Replace(" ", "");
+			string strName = _samusAsset.Name.Replace(" ", "");
 			
 			saveDlg.FileName = string.Format("{0}.{1}.Samus.asset", strCreator, strName);
 			
@@ -299,8 +299,8 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.EditorImpls
 		/// </summary>
 		private void UpdateControls()
 		{
-			textCreator.Text = ((IAsset)_samusAsset).Creator;
-			textName.Text = ((IAsset)_samusAsset).Name;
+			textCreator.Text = _samusAsset.Creator;
+			textName.Text = _samusAsset.Name;
 			
 			checkSuitless.Checked = _samusAsset.Suitless;
 			
@@ -328,8 +328,8 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.EditorImpls
 		/// </summary>
 		private void UpdateAsset()
 		{
-			((IAsset)_samusAsset).Creator = textCreator.Text;
-			((IAsset)_samusAsset).Name = textName.Text;
+			_samusAsset.Creator = textCreator.Text;
+			_samusAsset.Name = textName.Text;
 			
 			_samusAsset.Suitless = checkSuitless.Checked;
 			
