@@ -139,8 +139,8 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.AssetImpls
             var result = new int[3];
             // Only the first area is read back, so this relies on WriteRomPalette having written
             // the same values to every area.
-            var areaMagic = editor.GetGameAreas()[0]; //just pick any
-            var areaPalette = areaMagic.GetPaletteData();
+            var area = editor.GetGameAreas()[0]; //just pick any
+            var areaPalette = area.GetPaletteData();
 
             if (!suitless)
             {
