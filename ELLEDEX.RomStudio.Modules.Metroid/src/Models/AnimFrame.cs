@@ -67,14 +67,14 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.Models
 			this.DX = Int32.Parse(xml.Attribute("DX")?.Value ?? "0");
 
 
-			foreach (var x in xml.Elements("Entry"))
+			foreach (var entryElement in xml.Elements("Entry"))
 			{
 				var slot = new AnimFrameEntry();
-				slot.Slot = Byte.Parse(x.Attribute("Slot").Value, System.Globalization.NumberStyles.HexNumber);
-				slot.Tile = Byte.Parse(x.Attribute("Tile").Value, System.Globalization.NumberStyles.HexNumber);
+				slot.Slot = Byte.Parse(entryElement.Attribute("Slot").Value, System.Globalization.NumberStyles.HexNumber);
+				slot.Tile = Byte.Parse(entryElement.Attribute("Tile").Value, System.Globalization.NumberStyles.HexNumber);
 				// Only the exact lowercase text true sets a flip; True or 1 reads as false.
-				slot.FlipX = x.Attribute("FlipX")?.Value == "true";
-				slot.FlipY = x.Attribute("FlipY")?.Value == "true";
+				slot.FlipX = entryElement.Attribute("FlipX")?.Value == "true";
+				slot.FlipY = entryElement.Attribute("FlipY")?.Value == "true";
 
 				this.Slots.Add(slot);
 			}

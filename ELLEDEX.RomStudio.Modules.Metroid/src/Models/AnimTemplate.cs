@@ -23,11 +23,11 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.Models
 			this.Num = Int32.Parse(xml.Attribute("Num").Value);
 			this.MapsTo = Int32.Parse(xml.Attribute("MapsTo").Value);
 
-			foreach (var obj in xml.Elements("Offset"))
+			foreach (var offsetElement in xml.Elements("Offset"))
 			{
 				var slot = new AnimTemplateSlot();
-				slot.Y = Int32.Parse(obj.Attribute("Y").Value);
-				slot.X = Int32.Parse(obj.Attribute("X").Value);
+				slot.Y = Int32.Parse(offsetElement.Attribute("Y").Value);
+				slot.X = Int32.Parse(offsetElement.Attribute("X").Value);
 
 				this.Slots.Add(slot);
 			}
