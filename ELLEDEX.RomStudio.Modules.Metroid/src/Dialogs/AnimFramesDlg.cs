@@ -97,10 +97,10 @@ namespace ELLEDEX.RomStudio.Modules.Metroid.Dialogs
 					// width -8 covers 16 to 24.
 					int destX = frameEntry.FlipX ? 24 + templateSlot.X + 8 : 24 + templateSlot.X;
 					int destY = frameEntry.FlipY ? 24 + templateSlot.Y + 8 : 24 + templateSlot.Y;
-					int widthScale = frameEntry.FlipX ? -8 : 8;
-					int heightScale = frameEntry.FlipY ? -8 : 8;
+					int width = frameEntry.FlipX ? -8 : 8;
+					int height = frameEntry.FlipY ? -8 : 8;
 
-					g.DrawImage(tileBitmap, destX, destY, widthScale, heightScale);
+					g.DrawImage(tileBitmap, destX, destY, width, height);
 					tileBitmap.Dispose();
 				}
 			}
