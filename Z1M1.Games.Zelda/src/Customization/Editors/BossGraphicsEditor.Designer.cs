@@ -106,7 +106,7 @@ namespace Z1M1.Games.Zelda.Customization.Editors
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.layoutPanel);
-            this.Name = "ItemGraphicsEditor";
+            this.Name = "BossGraphicsEditor";
             this.Size = new System.Drawing.Size(416, 512);
             this.Load += new System.EventHandler(this.this_Load);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxPreview)).EndInit();
